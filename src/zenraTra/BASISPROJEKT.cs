@@ -422,6 +422,9 @@ namespace zenraTra
 		} 
 		catch 
 		{ 
+			// The stream is closed here too, so a failed read does not keep the file locked
+			// against the save when the form closes.
+			FS.Close(); 
 			switch (Aktion) 
 			{ 
 				case 1 : 

@@ -1,0 +1,200 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+using zenraTra;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Startet ein Fenster wie das Programm selbst (OnLoad, Starttimer, Programmschleife) und führt
+/// die Schritte eines Tests nacheinander innerhalb der laufenden Programmschleife aus. Modale
+/// Dialoge und Meldungen beantwortet Dialogantwort; nach dem letzten Schritt wird das Fenster
+/// geschlossen, wodurch die Programmschleife endet.
+/// </summary>
+public sealed class Programmlauf
+{
+    public readonly BASISPROJEKT Fenster;
+    public Func<Form, bool> Dialogantwort;
+    public readonly List<string> Meldungen = new List<string>();
+    public readonly List<string> Dialoge = new List<string>();
+    private readonly Queue<Func<bool>> Schritte = new Queue<Func<bool>>();
+    private bool ImSchritt;
+    private Exception Fehler;
+
+    public static string Programmordner
+    {
+        get { return Path.GetDirectoryName(typeof(BASISPROJEKT).Assembly.Location); }
+    }
+
+    public Programmlauf(BASISPROJEKT Fenster)
+    {
+        this.Fenster = Fenster;
+    }
+
+    /// <summary>Entfernt die Einstellungsdateien, so dass das Programm wie beim ersten Start beginnt.</summary>
+    public static void Einstellungen_loeschen()
+    {
+        foreach (string Name in new[] { "Init_Daten.bin", "CLife3D_Daten.bin" })
+        {
+            File.Delete(Path.Combine(Programmordner, Name));
+        }
+    }
+
+    public Programmlauf Schritt(Action Aktion)
+    {
+        Schritte.Enqueue(() => { Aktion(); return true; });
+        return this;
+    }
+
+    /// <summary>Lässt die Programmschleife laufen, bis die Bedingung gilt (höchstens 20 s).</summary>
+    public Programmlauf Bis(Func<bool> Bedingung)
+    {
+        int Ende = -1;
+        Schritte.Enqueue(() =>
+        {
+            if (Ende == -1)
+            {
+                Ende = Environment.TickCount + 20000;
+            }
+            Assert.True(Environment.TickCount < Ende, "Bedingung nicht erreicht.");
+            return Bedingung();
+        });
+        return this;
+    }
+
+    /// <summary>Lässt die Programmschleife ungefähr Millisekunden lang weiterlaufen.</summary>
+    public Programmlauf Warten(int Millisekunden)
+    {
+        int Ende = -1;
+        Schritte.Enqueue(() =>
+        {
+            if (Ende == -1)
+            {
+                Ende = Environment.TickCount + Millisekunden;
+            }
+            return Environment.TickCount >= Ende;
+        });
+        return this;
+    }
+
+    public void Starten()
+    {
+        Timer Dialogtimer = new Timer { Interval = 40 };
+        Dialogtimer.Tick += (s, e) => Modale_Dialoge_beantworten();
+        Timer Schritttimer = new Timer { Interval = 20 };
+        Schritttimer.Tick += (s, e) => Naechster_Schritt();
+        Dialogtimer.Start();
+        Schritttimer.Start();
+        try
+        {
+            Fenster.Show();
+            int Abbruch = Environment.TickCount + 120000;
+            while (!Fenster.IsDisposed && Environment.TickCount < Abbruch)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(1);
+            }
+            Assert.True(Fenster.IsDisposed, "Das Programm lief über die Zeitgrenze hinaus.");
+        }
+        finally
+        {
+            Dialogtimer.Dispose();
+            Schritttimer.Dispose();
+        }
+        if (Fehler != null)
+        {
+            throw new Exception("Schritt fehlgeschlagen: " + Fehler.Message, Fehler);
+        }
+    }
+
+    private void Naechster_Schritt()
+    {
+        if (ImSchritt || Fenster.IsDisposed)
+        {
+            return;
+        }
+        ImSchritt = true;
+        try
+        {
+            if (Schritte.Count == 0 || Fehler != null)
+            {
+                Fenster.Close();
+            }
+            else if (Schritte.Peek()())
+            {
+                Schritte.Dequeue();
+            }
+        }
+        catch (Exception e)
+        {
+            Fehler = e;
+            Fenster.Close();
+        }
+        finally
+        {
+            ImSchritt = false;
+        }
+    }
+
+    private void Modale_Dialoge_beantworten()
+    {
+        foreach (Form f in Application.OpenForms)
+        {
+            if (!f.Modal || !f.Visible)
+            {
+                continue;
+            }
+            if (f.GetType().Name == "MessageBoxForm")
+            {
+                Meldungen.Add((string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f));
+            }
+            else
+            {
+                Dialoge.Add(f.GetType().Name);
+            }
+            try
+            {
+                if (Dialogantwort == null || !Dialogantwort(f))
+                {
+                    f.Close();
+                }
+            }
+            catch (Exception e)
+            {
+                Fehler = Fehler ?? e;
+                f.Close();
+            }
+            return;
+        }
+    }
+
+    /// <summary>Sucht ein Steuerelement eines Fensters nach Name oder Text.</summary>
+    public static Control Finden(Control Eltern, string NameOderText)
+    {
+        foreach (Control c in Eltern.Controls)
+        {
+            if (c.Name == NameOderText || c.Text == NameOderText)
+            {
+                return c;
+            }
+            Control k = Finden(c, NameOderText);
+            if (k != null)
+            {
+                return k;
+            }
+        }
+        return null;
+    }
+
+    public static void Klicken(Control Eltern, string NameOderText)
+    {
+        Control c = Finden(Eltern, NameOderText);
+        Assert.True(c != null, "Kein Steuerelement " + NameOderText + " in " + Eltern.Text);
+        // OnClick ist der Weg eines Mausklicks: Kontroll- und Optionsfelder schalten um, dann
+        // folgt das Click-Ereignis.
+        typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { EventArgs.Empty });
+    }
+}
