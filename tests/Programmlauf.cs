@@ -116,6 +116,14 @@ public sealed class Programmlauf
         {
             return;
         }
+        // Solange ein modaler Dialog offen ist, wartet der Test wie ein Benutzer.
+        foreach (Form f in Application.OpenForms)
+        {
+            if (f.Modal)
+            {
+                return;
+            }
+        }
         ImSchritt = true;
         try
         {
@@ -157,7 +165,7 @@ public sealed class Programmlauf
             }
             try
             {
-                if (Dialogantwort == null || !Dialogantwort(f))
+                if ((Lizenzantwort == null || !Lizenzantwort(f)) && (Dialogantwort == null || !Dialogantwort(f)))
                 {
                     f.Close();
                 }
@@ -170,6 +178,43 @@ public sealed class Programmlauf
             return;
         }
     }
+
+    /// <summary>
+    /// Startet das CL3D-Programm hinter der Lizenzkontrolle: Sprachauswahl (Name des
+    /// Optionsfelds, z.B. "RB_BDS_English"), Lizenzvertrag (zustimmen oder ablehnen),
+    /// Registrierungsschlüssel (COPY!) und Hinweis auf die Testversion werden beantwortet wie
+    /// von einem Benutzer. Weitere Dialoge beantwortet Dialogantwort.
+    /// </summary>
+    public static Programmlauf Testversion(string Sprache = "RB_BDS_English", bool Zustimmen = true)
+    {
+        Einstellungen_loeschen();
+        Programmlauf L = new Programmlauf(new CL3D.COLOR_3D_LIFE());
+        L.Lizenzantwort = f =>
+        {
+            switch (f.GetType().Name)
+            {
+                case "SPRACHE_DIALOG":
+                    Klicken(f, Sprache);
+                    Klicken(f, "OK");
+                    return true;
+                case "LIZENZ_DIALOG":
+                    Klicken(f, Zustimmen ? "OK" : "Abbrechen");
+                    return true;
+                case "REGISTRIERUNGS_DIALOG":
+                    Klicken(f, "OK");
+                    return true;
+                case "INFODIALOG":
+                    L.Infotext = ((INFODIALOG)f).Info_TextBox.Text;
+                    Klicken(f, "OK_Button");
+                    return true;
+            }
+            return false;
+        };
+        return L;
+    }
+
+    public Func<Form, bool> Lizenzantwort;
+    public string Infotext;
 
     /// <summary>Sucht ein Steuerelement eines Fensters nach Name oder Text.</summary>
     public static Control Finden(Control Eltern, string NameOderText)

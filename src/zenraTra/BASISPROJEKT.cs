@@ -63,6 +63,8 @@ namespace zenraTra
 
 			// The licence check runs once before drawing starts, so the menus already exist when
 			// it rebuilds them.
+			// Read before the licence dialogs, whose modal loops clear it under Mono.
+			bool Nachrichtenschleife = Application.MessageLoop; 
 			Kontrollmethode(); 
 			int wiederholen=1; 
 			int Aufruf=0; 
@@ -89,6 +91,13 @@ namespace zenraTra
 				} 
 			} 
 			while (ProgLoop); 
+			// Application.Run ends on the quit message that closing the form posts. Under Mono,
+			// DoEvents in this loop can take that message or drop it with the closed window, so a
+			// program started by Application.Run ends here.
+			if (Nachrichtenschleife) 
+			{ 
+				Environment.Exit(0); 
+			} 
 		} 
 
 		/// <summary>
