@@ -226,3 +226,98 @@ public class COLOR_3D_LIFE_Tests
         L.Starten();
     }
 }
+
+/// <summary>
+/// Die Einstellungen des CL3D-Programms folgen in CLife3D_Daten.bin dem Satz des Basisprogramms.
+/// </summary>
+public class Einstellungen_Tests
+{
+    [Fact]
+    public void Einstellungen_ueberstehen_Beenden_und_Neustart()
+    {
+        string Protokoll = Path.Combine(Programmlauf.Programmordner, "Color 3D LIFE_Exceptions.txt");
+        File.Delete(Protokoll);
+        Programmlauf L = Programmlauf.Testversion("RB_BDS_Spanish");
+        L.Warten(200).Schritt(() =>
+        {
+            COLOR_3D_LIFE P = (COLOR_3D_LIFE)L.Fenster;
+            CLIFE3D_GLOBALS C = P.CL3DGlobals;
+            P.BGlobals.BasisHauptMenue.MenuItems[2].MenuItems[0].MenuItems[5].PerformClick();
+            P.BGlobals.BasisHauptMenue.MenuItems[0].MenuItems[6].PerformClick();
+            ((ScrollBar)P.Ablauf_Dialog.Controls.Find("Schrittweite_ScrollBar", true)[0]).Value = 4;
+            ((ScrollBar)P.Ablauf_Dialog.Controls.Find("Mindestzeit_ScrollBar", true)[0]).Value = 30;
+            Programmlauf.Klicken(P.Ablauf_Dialog, "Ebenen_3D_RadioButton");
+            Programmlauf.Klicken(P.Ablauf_Dialog, "OK");
+            C.Grafikmodus = CLIFE3D_GLOBALS.IDD_BEIDE_MODI;
+            C.PalettenListenIndex = 7;
+            C.Farbmodus = CLIFE3D_GLOBALS.IDD_GENERATION;
+            C.Farbanzahl = 40;
+            C.Raumgrafik = 3;
+            C.ZPalAnwender[19] = System.Drawing.Color.FromArgb(255, 1, 2, 3);
+            P.BGlobals.BasisHauptMenue.MenuItems[0].MenuItems[9].PerformClick();
+        });
+        L.Starten();
+
+        L = Programmlauf.Testversion(null);
+        L.Warten(200).Schritt(() =>
+        {
+            COLOR_3D_LIFE P = (COLOR_3D_LIFE)L.Fenster;
+            CLIFE3D_GLOBALS C = P.CL3DGlobals;
+            Assert.Equal(6, P.BGlobals.User_Language);
+            Assert.Equal(CLIFE3D_MENUE_TEXTE.CLife3DMenueTexte[5, 4, 0], P.BGlobals.BasisHauptMenue.MenuItems[0].MenuItems[6].Text);
+            Assert.Equal(4, C.Schrittweite);
+            Assert.Equal(30, C.Mindestzeit);
+            Assert.Equal(3, C.Ebenen_Darstellung);
+            Assert.Equal(CLIFE3D_GLOBALS.IDD_BEIDE_MODI, C.Grafikmodus);
+            Assert.Equal(7, C.PalettenListenIndex);
+            Assert.Same(C.ZSPal3, C.ZellenPal);
+            Assert.Equal(CLIFE3D_GLOBALS.IDD_GENERATION, C.Farbmodus);
+            Assert.Equal(40, C.Farbanzahl);
+            Assert.Equal(3, C.Raumgrafik);
+            Assert.Equal(System.Drawing.Color.FromArgb(255, 1, 2, 3).ToArgb(), C.ZPalAnwender[19].ToArgb());
+        });
+        L.Starten();
+        Assert.Empty(L.Meldungen);
+        Assert.True(!File.Exists(Protokoll) || File.ReadAllText(Protokoll).Length == 0, "Ausnahmen protokolliert");
+    }
+
+    [Theory]
+    [InlineData(false)]
+    [InlineData(true)]
+    public void Einstellungssatz_wird_geschrieben_und_gelesen_mit_und_ohne_Gestaltenblock(bool Gestalten)
+    {
+        Programmlauf L = Programmlauf.Testversion();
+        L.Warten(100).Schritt(() =>
+        {
+            COLOR_3D_LIFE P = (COLOR_3D_LIFE)L.Fenster;
+            CLIFE3D_GLOBALS C = P.CL3DGlobals;
+            C.Gestalten = Gestalten;
+            C.Gen0_RRLeben = 1234;
+            C.Gen_0_Koord[0].X = 5; C.Gen_0_Koord[0].Y = 6; C.Gen_0_Koord[0].Z = 7;
+            C.Gen_0_Koord[1].X = C.Gen_0_Koord[1].Y = C.Gen_0_Koord[1].Z = -1;
+            C.Gen_Wechsel = 77;
+            C.Farbschrw_blau = 15;
+            C.Raumgrafik = 2;
+            P.BGlobals.User_Language = 4;
+            P.Programm_Init(2, @"\CLife3D_Daten.bin");
+            Assert.Equal(2800, new FileInfo(Path.Combine(Programmlauf.Programmordner, "CLife3D_Daten.bin")).Length);
+
+            C.Gen0_RRLeben = 0;
+            C.Gen_0_Koord[0].X = 0;
+            C.Gen_Wechsel = 1;
+            C.Farbschrw_blau = 12;
+            C.Raumgrafik = 0;
+            P.BGlobals.User_Language = 1;
+            P.Programm_Init(1, @"\CLife3D_Daten.bin");
+            Assert.Equal(4, P.BGlobals.User_Language);
+            Assert.Equal(77, C.Gen_Wechsel);
+            Assert.Equal(15, C.Farbschrw_blau);
+            Assert.Equal(2, C.Raumgrafik);
+            Assert.Equal(Gestalten ? 1234 : 0, C.Gen0_RRLeben);
+            Assert.Equal(Gestalten ? 5 : 0, C.Gen_0_Koord[0].X);
+        });
+        L.Starten();
+        // Nur die Meldung des ersten Starts ohne Einstellungsdatei.
+        Assert.Equal(new[] { BASIS_TEXTE.MessageBoxTexte[0, 1] }, L.Meldungen);
+    }
+}

@@ -181,20 +181,27 @@ public sealed class Programmlauf
 
     /// <summary>
     /// Startet das CL3D-Programm hinter der Lizenzkontrolle: Sprachauswahl (Name des
-    /// Optionsfelds, z.B. "RB_BDS_English"), Lizenzvertrag (zustimmen oder ablehnen),
+    /// Optionsfelds, z.B. "RB_BDS_English"; ohne Sprache ein Neustart mit den gespeicherten
+    /// Einstellungen), Lizenzvertrag (zustimmen oder ablehnen),
     /// Registrierungsschlüssel (COPY!) und Hinweis auf die Testversion werden beantwortet wie
     /// von einem Benutzer. Weitere Dialoge beantwortet Dialogantwort.
     /// </summary>
     public static Programmlauf Testversion(string Sprache = "RB_BDS_English", bool Zustimmen = true)
     {
-        Einstellungen_loeschen();
+        if (Sprache != null)
+        {
+            Einstellungen_loeschen();
+        }
         Programmlauf L = new Programmlauf(new CL3D.COLOR_3D_LIFE());
         L.Lizenzantwort = f =>
         {
             switch (f.GetType().Name)
             {
                 case "SPRACHE_DIALOG":
-                    Klicken(f, Sprache);
+                    if (Sprache != null)
+                    {
+                        Klicken(f, Sprache);
+                    }
                     Klicken(f, "OK");
                     return true;
                 case "LIZENZ_DIALOG":

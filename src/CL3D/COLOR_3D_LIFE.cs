@@ -103,9 +103,10 @@ namespace CL3D
                    // follows whatever the base class stores at the front of the same file.
                    Daten.Position = this.BGlobals.FileStreamPos;
                    break;
-          // Create truncates any existing file before writing.
+          // Append writes this record after the record that the base class has just written
+          // to the front of the same file, where case 1 reads it.
           case 2 : Daten = new FileStream (Dateiname,
-                                           FileMode.Create, FileAccess.Write);
+                                           FileMode.Append, FileAccess.Write);
                    break;
 
           // Any Aktion other than 1 (load) or 2 (save) only resolves the file name and touches no
