@@ -217,6 +217,9 @@ public sealed class Programmlauf
             }
             return false;
         };
+        // Die Schritte des Tests beginnen erst hinter der Lizenzkontrolle.
+        string Letzter = Zustimmen ? "INFODIALOG" : "LIZENZ_DIALOG";
+        L.Bis(() => L.Dialoge.Contains(Letzter)).Warten(100);
         return L;
     }
 
