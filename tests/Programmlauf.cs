@@ -226,6 +226,19 @@ public sealed class Programmlauf
     public Func<Form, bool> Lizenzantwort;
     public string Infotext;
 
+    /// <summary>Mausknopf drücken (oder mit gedrücktem Knopf bewegen) wie ein Benutzer.</summary>
+    public static void Maus(Control Flaeche, MouseButtons Knopf, int X, int Y, bool Bewegen = false)
+    {
+        typeof(Control).GetMethod(Bewegen ? "OnMouseMove" : "OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance)
+            .Invoke(Flaeche, new object[] { new MouseEventArgs(Knopf, 1, X, Y, 0) });
+    }
+
+    public static void Taste(Form Fenster, Keys Taste)
+    {
+        typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance)
+            .Invoke(Fenster, new object[] { new KeyEventArgs(Taste) });
+    }
+
     /// <summary>Sucht ein Steuerelement eines Fensters nach Name oder Text.</summary>
     public static Control Finden(Control Eltern, string NameOderText)
     {

@@ -641,7 +641,7 @@ namespace CL3D
                              CL3DGlobals.Color3DLIFE.CLife3D.AusgabeEbene = Math.Min (CL3DGlobals.Color3DLIFE.CLife3D.AusgabeEbene, CL3DGlobals.Color3DLIFE.CLife3D.MatrixEbenen-2);
                              CL3DGlobals.Ausgabezwang = true;
                            }
-                           else if (CLife3D.FZGrNeu.X == 0)  CL3DGlobals.MatrAusgNp.Y = Math.Max (MatrAusgN_Min.X, CL3DGlobals.MatrAusgNp.Y - 1);
+                           else if (CLife3D.FZGrNeu.Y == 0)  CL3DGlobals.MatrAusgNp.Y = Math.Max (MatrAusgN_Min.X, CL3DGlobals.MatrAusgNp.Y - 1);
                            else                        MausPos.Y -= ZPGr;
                            break;
 
@@ -702,6 +702,8 @@ namespace CL3D
       {
         CL3DGlobals.Ausgabezwang = true;
       }
+      // Where the view cannot scroll, the arrow keys move the mouse by one cell.
+      if (MausPos != MousePosition)   Cursor.Position = MausPos;
     }
     protected override void OnClosed(EventArgs ea)
     {

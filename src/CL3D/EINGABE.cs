@@ -133,8 +133,9 @@ namespace CL3D
 		#region Gen 0 - Zellenzahl 0
 		private void Gen_0_ausgest(ref bool Hzausgest)
 		{
-			//GDI+ löschen
+			//GDI+ löschen, auch in der Hintergrundbitmap, die Neuzeichnen und Speichern verwenden
 			BGlobals.GDIPlus.Clear(CL3DGlobals.ZellenPal[(int)CLIFE3D_PALETTE.Farbe_Hg]);
+			BGlobals.BitmapGrafik.Clear(CL3DGlobals.ZellenPal[(int)CLIFE3D_PALETTE.Farbe_Hg]);
 			CLife3D_EINGABE.Raumgrafik_3D = false;
 
 			//evtl. Achsenkreuz zeichnen
@@ -143,6 +144,7 @@ namespace CL3D
 				using (Pen Punktstift = new Pen(CL3DGlobals.ZellenPal[1 + (int)CLIFE3D_PALETTE.Farbe_Ach]))
 				{
 					BGlobals.GDIPlus.DrawLine(Punktstift, CL3DGlobals.ClHalbe2 - 1, 0, CL3DGlobals.ClHalbe2 - 1, BGlobals.GDIPlusClientSize.Height);
+					BGlobals.BitmapGrafik.DrawLine(Punktstift, CL3DGlobals.ClHalbe2 - 1, 0, CL3DGlobals.ClHalbe2 - 1, BGlobals.GDIPlusClientSize.Height);
 				}
 			}
 
