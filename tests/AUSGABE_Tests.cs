@@ -6,73 +6,76 @@ using zenraTra;
 using CL3D;
 
 /// <summary>
+/// Ein laufendes CL3D-Programm hinter der Lizenzkontrolle mit Mausklicks wie ein Benutzer.
+/// </summary>
+internal sealed class Lauf
+{
+    public Programmlauf L;
+    public COLOR_3D_LIFE P { get { return (COLOR_3D_LIFE)L.Fenster; } }
+    public CLIFE3D_GLOBALS C { get { return P.CL3DGlobals; } }
+    public Bitmap Bild { get { return P.BGlobals.BasisBitmap; } }
+
+    /// <summary>Start hinter der Lizenzkontrolle bis zur Eingabe der Generation 0.</summary>
+    public Lauf()
+    {
+        L = Programmlauf.Testversion();
+        L.Bis(() => C.Aktion == 4 && !C.HzGenNull);
+    }
+
+    /// <summary>Linksklick in die Zeichenfläche; wartet, bis Eingabe die Zelle gesetzt hat.</summary>
+    public Lauf Klick(int X, int Y, bool Ziehen = false)
+    {
+        L.Schritt(() => Programmlauf.Maus(P.BGlobals.FormPanel, MouseButtons.Left, X, Y, Ziehen));
+        L.Bis(() => !C.LMTaste);
+        return this;
+    }
+
+    public Lauf Klick(Func<Point> Ort)
+    {
+        L.Schritt(() => Programmlauf.Maus(P.BGlobals.FormPanel, MouseButtons.Left, Ort().X, Ort().Y));
+        L.Bis(() => !C.LMTaste);
+        return this;
+    }
+
+    /// <summary>Pixel in der Mitte der Zelle, in die ein Klick bei X, Y fällt.</summary>
+    public Point Mitte(int X, int Y)
+    {
+        return new Point(X - X % C.ZPGr + C.ZPGr / 2, Y - Y % C.ZPGr + C.ZPGr / 2);
+    }
+
+    public Color Pixel(Point Punkt)
+    {
+        return Bild.GetPixel(Punkt.X, Punkt.Y);
+    }
+
+    public Color Hintergrund { get { return C.ZellenPal[0]; } }
+
+    public Color Neue_Zelle { get { return C.ZellenPal[CLIFE3D_GLOBALS.ZELLFARBANF]; } }
+
+    /// <summary>Hält an (das beendet die Eingabe) und erzwingt eine Ausgabe in der Darstellung.</summary>
+    public Lauf Ausgeben(int Darstellung)
+    {
+        L.Schritt(() =>
+        {
+            if (!P.BGlobals.Pause)
+            {
+                P.BGlobals.BasisHauptMenue.MenuItems[0].MenuItems[0].PerformClick();
+            }
+            C.Ebenen_Darstellung = Darstellung;
+            C.Ausgabezwang = true;
+        });
+        L.Bis(() => !P.BGlobals.Pause_Aussetzen && !C.Ausgabezwang);
+        return this;
+    }
+}
+
+/// <summary>
 /// Eingabe und Ausgabe der Zellen durch das CLife3D-Objekt des laufenden COLOR_3D_LIFE: Zellen
 /// erscheinen auf dem Bildschirm und in der Hintergrundbitmap, die Neuzeichnen und Speichern
 /// verwenden.
 /// </summary>
 public class AUSGABE_Tests
 {
-    private sealed class Lauf
-    {
-        public Programmlauf L;
-        public COLOR_3D_LIFE P { get { return (COLOR_3D_LIFE)L.Fenster; } }
-        public CLIFE3D_GLOBALS C { get { return P.CL3DGlobals; } }
-        public Bitmap Bild { get { return P.BGlobals.BasisBitmap; } }
-
-        /// <summary>Start hinter der Lizenzkontrolle bis zur Eingabe der Generation 0.</summary>
-        public Lauf()
-        {
-            L = Programmlauf.Testversion();
-            L.Bis(() => C.Aktion == 4 && !C.HzGenNull);
-        }
-
-        /// <summary>Linksklick in die Zeichenfläche; wartet, bis Eingabe die Zelle gesetzt hat.</summary>
-        public Lauf Klick(int X, int Y, bool Ziehen = false)
-        {
-            L.Schritt(() => Programmlauf.Maus(P.BGlobals.FormPanel, MouseButtons.Left, X, Y, Ziehen));
-            L.Bis(() => !C.LMTaste);
-            return this;
-        }
-
-        public Lauf Klick(Func<Point> Ort)
-        {
-            L.Schritt(() => Programmlauf.Maus(P.BGlobals.FormPanel, MouseButtons.Left, Ort().X, Ort().Y));
-            L.Bis(() => !C.LMTaste);
-            return this;
-        }
-
-        /// <summary>Pixel in der Mitte der Zelle, in die ein Klick bei X, Y fällt.</summary>
-        public Point Mitte(int X, int Y)
-        {
-            return new Point(X - X % C.ZPGr + C.ZPGr / 2, Y - Y % C.ZPGr + C.ZPGr / 2);
-        }
-
-        public Color Pixel(Point Punkt)
-        {
-            return Bild.GetPixel(Punkt.X, Punkt.Y);
-        }
-
-        public Color Hintergrund { get { return C.ZellenPal[0]; } }
-
-        public Color Neue_Zelle { get { return C.ZellenPal[CLIFE3D_GLOBALS.ZELLFARBANF]; } }
-
-        /// <summary>Hält an (das beendet die Eingabe) und erzwingt eine Ausgabe in der Darstellung.</summary>
-        public Lauf Ausgeben(int Darstellung)
-        {
-            L.Schritt(() =>
-            {
-                if (!P.BGlobals.Pause)
-                {
-                    P.BGlobals.BasisHauptMenue.MenuItems[0].MenuItems[0].PerformClick();
-                }
-                C.Ebenen_Darstellung = Darstellung;
-                C.Ausgabezwang = true;
-            });
-            L.Bis(() => !P.BGlobals.Pause_Aussetzen && !C.Ausgabezwang);
-            return this;
-        }
-    }
-
     [Fact]
     public void Geklickte_Zelle_erscheint_an_ihrer_Stelle_in_ihrer_Farbe_und_der_zweite_Klick_loescht_sie()
     {
@@ -159,7 +162,7 @@ public class AUSGABE_Tests
     }
 
     /// <summary>Pixel im Rechteck, die weder Hintergrund sind noch (falls angegeben) eine Farbe haben.</summary>
-    private static int Zellpixel(Lauf T, int X0, int Y0, int X1, int Y1, Color? Nur = null)
+    internal static int Zellpixel(Lauf T, int X0, int Y0, int X1, int Y1, Color? Nur = null)
     {
         int n = 0;
         for (int x = X0; x < X1; x++)
