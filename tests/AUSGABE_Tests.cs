@@ -161,6 +161,74 @@ public class AUSGABE_Tests
         T.L.Starten();
     }
 
+    [Fact]
+    public void Raumformen_1_und_2_und_nur_die_Konturen_hinter_der_Testversion()
+    {
+        // Ein Würfel aus 3x3x3 Zellen auf den Ebenen 8 bis 10
+        Lauf T = new Lauf();
+        for (int Ebene = 0; Ebene < 3; Ebene++)
+        {
+            for (int y = 200; y <= 240; y += 20)
+            {
+                for (int x = 200; x <= 240; x += 20)
+                {
+                    T.Klick(x, y);
+                }
+            }
+            T.L.Schritt(() => Programmlauf.Taste(T.P, Keys.Up));
+        }
+        T.L.Schritt(() =>
+        {
+            Programmlauf.Taste(T.P, Keys.Down);
+            Programmlauf.Taste(T.P, Keys.Down);
+        });
+        // Die Vollversion erreicht 3D-Form 1 und 2 und "nur die Konturen"; eingestellt wird hier
+        // ohne Menü, das in der Testversion zurücksetzt.
+        Point[] Schwerpunkt = new Point[2];
+        foreach (int Darstellung in new[] { 5, 6 })
+        {
+            T.L.Schritt(() =>
+            {
+                T.C.GenNull = false;
+                T.C.Ebenen_Darstellung = Darstellung;
+                T.C.Ausgabezwang = true;
+            });
+            T.L.Bis(() => !T.C.Ausgabezwang && !T.P.BGlobals.Pause_Aussetzen && T.C.Aktion != 2).Schritt(() =>
+            {
+                long X = 0, Y = 0, n = 0;
+                for (int x = 0; x < T.Bild.Width; x += 2)
+                {
+                    for (int y = 0; y < T.Bild.Height; y += 2)
+                    {
+                        if (T.Bild.GetPixel(x, y).ToArgb() != T.Hintergrund.ToArgb())
+                        {
+                            X += x; Y += y; n++;
+                        }
+                    }
+                }
+                Assert.True(n > 100);
+                Schwerpunkt[Darstellung - 5] = new Point((int)(X / n), (int)(Y / n));
+                T.P.BGlobals.Pause = true;
+            });
+        }
+        // Form 1 zieht die Zellen nach links oben, Form 2 nach rechts unten.
+        T.L.Schritt(() =>
+        {
+            Assert.True(Schwerpunkt[0].X < Schwerpunkt[1].X && Schwerpunkt[0].Y < Schwerpunkt[1].Y);
+            T.C.nur_Konturen = true;
+            T.C.Ebenen_Darstellung = 2;
+            T.C.Ausgabezwang = true;
+        });
+        T.L.Bis(() => !T.C.Ausgabezwang && !T.P.BGlobals.Pause_Aussetzen).Schritt(() =>
+        {
+            // In der mittleren Ebene fehlt nur die innere Zelle.
+            Assert.Equal(T.Hintergrund.ToArgb(), T.Pixel(T.Mitte(220, 220)).ToArgb());
+            Assert.Equal(T.Neue_Zelle.ToArgb(), T.Pixel(T.Mitte(200, 200)).ToArgb());
+            Assert.Equal(T.Neue_Zelle.ToArgb(), T.Pixel(T.Mitte(240, 220)).ToArgb());
+        });
+        T.L.Starten();
+    }
+
     /// <summary>Pixel im Rechteck, die weder Hintergrund sind noch (falls angegeben) eine Farbe haben.</summary>
     internal static int Zellpixel(Lauf T, int X0, int Y0, int X1, int Y1, Color? Nur = null)
     {
