@@ -61,10 +61,10 @@ namespace zenraTra
 				Ausnahmeprotokollierung(exc, true); 
 			} 
 
-			// The licence check runs once before drawing starts, so the menus already exist when
-			// it rebuilds them.
 			// Read before the licence dialogs, whose modal loops clear it under Mono.
 			bool Nachrichtenschleife = Application.MessageLoop; 
+			// The licence check runs once before drawing starts, so the menus already exist when
+			// it rebuilds them.
 			Kontrollmethode(); 
 			int wiederholen=1; 
 			int Aufruf=0; 
