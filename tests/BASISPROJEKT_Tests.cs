@@ -120,6 +120,7 @@ public class BASISPROJEKT_Tests
     {
         Programmlauf L = Neu();
         BASIS_GLOBALS G = L.Fenster.BGlobals;
+        string Beschriftungen = "";
         Action<string[]> Dialog = Klicks =>
         {
             L.Dialogantwort = f =>
@@ -128,6 +129,8 @@ public class BASISPROJEKT_Tests
                 {
                     return false;
                 }
+                Beschriftungen += Programmlauf.Finden(f, "Bedienersprache_Label").Text + "," + Programmlauf.Finden(f, "Hilfetextsprache_Label").Text + ","
+                    + Programmlauf.Finden(f, "RB_HTS_Deutsch").Text + "," + Programmlauf.Finden(f, "RB_HTS_other").Text + ";";
                 foreach (string k in Klicks)
                 {
                     Programmlauf.Klicken(f, k);
@@ -162,6 +165,9 @@ public class BASISPROJEKT_Tests
         });
         L.Starten();
         Assert.Equal(5, L.Dialoge.FindAll(d => d == "BASIS_DIALOG").Count);
+        // Überschriften und Knöpfe der Sprachseite in der Bediensprache
+        Assert.StartsWith("Bedienersprache,Hilfetextsprache,Deutsch,andere;", Beschriftungen);
+        Assert.Contains("Operator language,Help language,German,others;", Beschriftungen);
     }
 
     [Theory]

@@ -500,9 +500,9 @@ namespace zenraTra
                                                };                                            
                                                      
             /// <summary>
-            /// OnLoad reads slots 2..7 for the operator language buttons and 8..14 for the help
-            /// language buttons, in the order Deutsch, English, Spanish, Portuguese, Italian,
-            /// French, other.
+            /// OnLoad reads slot 1 and slots 2..7 for the operator language heading and buttons,
+            /// slot 8 and slots 9..15 for the help language heading and buttons, in the order
+            /// Deutsch, English, Spanish, Portuguese, Italian, French, other.
             /// </summary>
             public string[, ,] Seite_3_Texte = { { { "xxx", "xxx" },   //  0
                                                    { "Bedienersprache", "Bedienersprache" },
@@ -656,7 +656,7 @@ namespace zenraTra
             checkBoxStatusBar.Text          = BDTexte.Seite_1_Texte[AnzeigeSprache, 1, 0];
             InfoButton.Text                 = BDTexte.Seite_1_Texte[AnzeigeSprache, 5, 0];
 
-            Bedienersprache_Label.Text      = BDTexte.Seite_3_Texte[AnzeigeSprache, 0, 0];
+            Bedienersprache_Label.Text      = BDTexte.Seite_3_Texte[AnzeigeSprache, 1, 0];
             RB_BDS_Deutsch.Text             = BDTexte.Seite_3_Texte[AnzeigeSprache, 2, 0];
             RB_BDS_English.Text             = BDTexte.Seite_3_Texte[AnzeigeSprache, 3, 0];
             RB_BDS_Spanish.Text             = BDTexte.Seite_3_Texte[AnzeigeSprache, 4, 0];
@@ -664,14 +664,14 @@ namespace zenraTra
             RB_BDS_Italian.Text             = BDTexte.Seite_3_Texte[AnzeigeSprache, 6, 0];
             RB_BDS_French.Text              = BDTexte.Seite_3_Texte[AnzeigeSprache, 7, 0];
 
-            Hilfetextsprache_Label.Text     = BDTexte.Seite_3_Texte[AnzeigeSprache, 1, 0];
-            RB_HTS_Deutsch.Text             = BDTexte.Seite_3_Texte[AnzeigeSprache, 8, 0];
-            RB_HTS_English.Text             = BDTexte.Seite_3_Texte[AnzeigeSprache, 9, 0];
-            RB_HTS_Spanish.Text             = BDTexte.Seite_3_Texte[AnzeigeSprache, 10, 0];
-            RB_HTS_Portuguese.Text          = BDTexte.Seite_3_Texte[AnzeigeSprache, 11, 0];
-            RB_HTS_Italian.Text             = BDTexte.Seite_3_Texte[AnzeigeSprache, 12, 0];
-            RB_HTS_French.Text              = BDTexte.Seite_3_Texte[AnzeigeSprache, 13, 0];
-            RB_HTS_other.Text               = BDTexte.Seite_3_Texte[AnzeigeSprache, 14, 0];
+            Hilfetextsprache_Label.Text     = BDTexte.Seite_3_Texte[AnzeigeSprache, 8, 0];
+            RB_HTS_Deutsch.Text             = BDTexte.Seite_3_Texte[AnzeigeSprache, 9, 0];
+            RB_HTS_English.Text             = BDTexte.Seite_3_Texte[AnzeigeSprache, 10, 0];
+            RB_HTS_Spanish.Text             = BDTexte.Seite_3_Texte[AnzeigeSprache, 11, 0];
+            RB_HTS_Portuguese.Text          = BDTexte.Seite_3_Texte[AnzeigeSprache, 12, 0];
+            RB_HTS_Italian.Text             = BDTexte.Seite_3_Texte[AnzeigeSprache, 13, 0];
+            RB_HTS_French.Text              = BDTexte.Seite_3_Texte[AnzeigeSprache, 14, 0];
+            RB_HTS_other.Text               = BDTexte.Seite_3_Texte[AnzeigeSprache, 15, 0];
 
             // Reopens the tab that was selected when the dialog last closed with OK.
             tabControl1.SelectedIndex = BGlobals.DialogSeite;
