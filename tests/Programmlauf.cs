@@ -88,6 +88,13 @@ public sealed class Programmlauf
         Schritttimer.Tick += (s, e) => Naechster_Schritt();
         Dialogtimer.Start();
         Schritttimer.Start();
+        // Hängt das Programm trotzdem (etwa in einer modalen Schleife), endet der Testlauf mit
+        // einem Fehler, statt ohne Ende zu warten.
+        System.Threading.Timer Wache = new System.Threading.Timer(z =>
+        {
+            Console.Error.WriteLine("Zeitüberschreitung: " + Fenster.GetType().Name + " hängt.");
+            System.Diagnostics.Process.GetCurrentProcess().Kill();
+        }, null, 180000, System.Threading.Timeout.Infinite);
         try
         {
             Fenster.Show();
@@ -101,6 +108,7 @@ public sealed class Programmlauf
         }
         finally
         {
+            Wache.Dispose();
             Dialogtimer.Dispose();
             Schritttimer.Dispose();
         }
@@ -147,21 +155,41 @@ public sealed class Programmlauf
         }
     }
 
+    /// <summary>
+    /// Beantwortet den offenen modalen Dialog wie ein Benutzer: erst, wenn er zwei Takte lang
+    /// offen ist (also fertig aufgebaut), und noch einmal, falls er eine Sekunde danach noch offen
+    /// ist.
+    /// </summary>
     private void Modale_Dialoge_beantworten()
     {
         foreach (Form f in Application.OpenForms)
         {
-            if (!f.Modal || !f.Visible)
+            if (!f.Modal)
             {
                 continue;
             }
-            if (f.GetType().Name == "MessageBoxForm")
+            // Gesehen: ab wann der Dialog (wieder) beantwortet wird
+            int Jetzt = Environment.TickCount, Zeit;
+            if (!Gesehen.TryGetValue(f, out Zeit))
             {
-                Meldungen.Add((string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f));
+                Gesehen[f] = Jetzt + 60;
+                return;
             }
-            else
+            if (Jetzt - Zeit < 0)
             {
-                Dialoge.Add(f.GetType().Name);
+                return;
+            }
+            Gesehen[f] = Jetzt + 1000;
+            if (Beantwortet.Add(f))
+            {
+                if (f.GetType().Name == "MessageBoxForm")
+                {
+                    Meldungen.Add((string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f));
+                }
+                else
+                {
+                    Dialoge.Add(f.GetType().Name);
+                }
             }
             try
             {
@@ -178,6 +206,9 @@ public sealed class Programmlauf
             return;
         }
     }
+
+    private readonly Dictionary<Form, int> Gesehen = new Dictionary<Form, int>();
+    private readonly HashSet<Form> Beantwortet = new HashSet<Form>();
 
     /// <summary>
     /// Startet das CL3D-Programm hinter der Lizenzkontrolle: Sprachauswahl (Name des
