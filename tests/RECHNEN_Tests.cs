@@ -289,7 +289,13 @@ public class RECHNEN_Tests
             T.P.CL3DProcs.RREingUmw(ref Leben, ref Neue, T.C.RRAdr[2].ToString());
             Assert.Equal(Leben, T.C.RRLeben);
             Assert.Equal(Neue, T.C.RRNeue);
+            // Mit Nachfrage beginnt die Gestalt nur nach "Ja" neu; hier wird die Frage geschlossen.
+            T.C.Gen0_Nachfrage = true;
+            T.C.Gen_Ende = T.C.Generation + 1;
+            T.P.CLife3D.Rechnen();
+            Assert.False(T.C.GenNull);
         });
         T.L.Starten();
+        Assert.Contains(CLIFE3D_TEXTE.MessageBoxTexte[1, 3], T.L.Meldungen);
     }
 }
