@@ -140,6 +140,8 @@ namespace CL3D
 			int ZeileEnde = Math.Min(CLife3D_AUSGABE.LbZ, Zeile0 + CL3DGlobals.FensterGr.Y - 1);
 			int SpalteEnde = Math.Min(CLife3D_AUSGABE.LbS, Spalte0 + CL3DGlobals.FensterGr.X - 1);
 			float Abstand = Raster * Skala;
+			// Versatz der Nachbarbits 0x80 (links) bis 0x01 (links unten) in der Ebene
+			int[] Versatz = { -1, -Spalten - 1, -Spalten, -Spalten + 1, 1, Spalten + 1, Spalten, Spalten - 1 };
 
 			for (int Zeile = Math.Max(CLife3D_AUSGABE.EbZ, Zeile0); Zeile <= ZeileEnde; Zeile++)
 			{
@@ -161,7 +163,6 @@ namespace CL3D
 					int Nachbarn = 0;
 					if (CL3DGlobals.Grafikmodus != CLIFE3D_GLOBALS.IDD_ZELLENFORM)
 					{
-						int[] Versatz = { -1, -Spalten - 1, -Spalten, -Spalten + 1, 1, Spalten + 1, Spalten, Spalten - 1 };
 						for (int i = 0; i < 8; i++)
 						{
 							if ((Matrix[Ebene, MatrPos + Versatz[i]] & (byte)GenWechselbits.Leben) != 0)

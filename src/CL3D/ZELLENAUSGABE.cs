@@ -131,6 +131,10 @@ namespace CL3D
 		/// smaller the farther they are). Loeschen erases: the whole grid square in cell form, the
 		/// same lines in line form.
 		/// </summary>
+		// Richtungen der Nachbarbits 0x80 (links) bis 0x01 (links unten)
+		private static readonly int[] Richtung_X = { -1, -1, 0, 1, 1, 1, 0, -1 };
+		private static readonly int[] Richtung_Y = { 0, -1, -1, -1, 0, 1, 1, 1 };
+
 		protected void Zelle_zeichnen(Graphics Grafik, SolidBrush Pinsel, int Form, PointF Pos, float Skala, int Nachbarn, Color Farbe, bool Loeschen)
 		{
 			float Abstand = Raster * Skala;
@@ -158,12 +162,10 @@ namespace CL3D
 				float Punkt = Math.Max(CLIFE3D_GLOBALS.ZD_LINIENFORM_MIN, Groesse / 3);
 				using (Pen Linienstift = new Pen(Farbe, Math.Max(1, Groesse / 4)))
 				{
-					int[] dx = { -1, -1, 0, 1, 1, 1, 0, -1 };
-					int[] dy = { 0, -1, -1, -1, 0, 1, 1, 1 };
 					for (int i = 0; i < 8; i++)
 					{
 						if ((Nachbarn & (0x80 >> i)) != 0)
-							Grafik.DrawLine(Linienstift, Pos.X + Mitte, Pos.Y + Mitte, Pos.X + Mitte + dx[i] * Abstand, Pos.Y + Mitte + dy[i] * Abstand);
+							Grafik.DrawLine(Linienstift, Pos.X + Mitte, Pos.Y + Mitte, Pos.X + Mitte + Richtung_X[i] * Abstand, Pos.Y + Mitte + Richtung_Y[i] * Abstand);
 					}
 				}
 				Grafik.FillEllipse(Brush1, Pos.X + Mitte - Punkt / 2, Pos.Y + Mitte - Punkt / 2, Punkt, Punkt);
