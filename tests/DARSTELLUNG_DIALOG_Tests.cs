@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.IO;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 using zenraTra;
@@ -26,7 +25,7 @@ public class DARSTELLUNG_DIALOG_Tests
     private static void Verlassen(Control Feld, string Text)
     {
         Feld.Text = Text;
-        typeof(Control).GetMethod("OnLostFocus", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Feld, new object[] { EventArgs.Empty });
+        Programmlauf.Fokus_verlassen(Feld);
     }
 
     /// <summary>Zellen eingeben, dann anhalten: jede Einstellung zeichnet das Bild sofort neu.</summary>

@@ -264,6 +264,23 @@ public sealed class Programmlauf
             .Invoke(Flaeche, new object[] { new MouseEventArgs(Knopf, 1, X, Y, 0) });
     }
 
+    /// <summary>
+    /// Der Fokus geht vom Feld zum nächsten Steuerelement wie nach einem Klick dorthin. Hat das
+    /// Feld ihn unter Xvfb ohne Fenstermanager nicht bekommen, wird LostFocus ausgelöst wie vom
+    /// Fenstersystem.
+    /// </summary>
+    public static void Fokus_verlassen(Control Feld)
+    {
+        if (Feld.Focused)
+        {
+            Feld.FindForm().SelectNextControl(Feld, true, true, true, true);
+        }
+        else
+        {
+            typeof(Control).GetMethod("OnLostFocus", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Feld, new object[] { EventArgs.Empty });
+        }
+    }
+
     public static void Taste(Form Fenster, Keys Taste)
     {
         typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance)

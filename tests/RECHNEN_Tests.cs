@@ -230,9 +230,18 @@ public class RECHNEN_Tests
         T.L.Bis(() => T.C.Ende && T.C.Aktion == 10).Schritt(() =>
         {
             T.P.BGlobals.BasisHauptMenue.MenuItems[0].MenuItems[6].PerformClick();
-            ((ComboBox)T.P.Ablauf_Dialog.Controls.Find("Rechenregel_ComboBox", true)[0]).SelectedIndex = 9;
+            // Wie ein Benutzer: die Liste hat den Fokus, eine Regel wird gewählt, der Fokus geht weiter.
+            ComboBox Liste = (ComboBox)T.P.Ablauf_Dialog.Controls.Find("Rechenregel_ComboBox", true)[0];
+            Liste.Focus();
+            Liste.SelectedIndex = 9;
+            Programmlauf.Fokus_verlassen(Liste);
             Assert.False(T.C.Ende || T.C.konstant);
             Programmlauf.Klicken(T.P.Ablauf_Dialog, "OK");
+            Assert.Equal(9, T.C.RRIndex);
+            int Leben = 0, Neue = 0;
+            T.P.CL3DProcs.RREingUmw(ref Leben, ref Neue, T.C.RRAdr[9].ToString());
+            Assert.Equal(Leben, T.C.RRLeben);
+            Assert.Equal(Neue, T.C.RRNeue);
         });
         T.L.Bis(() => T.C.Generation >= 3).Schritt(() => Assert.True(T.C.ZellenAnz > 8));
         T.L.Starten();

@@ -1380,8 +1380,9 @@ namespace CL3D
             string raktadresse;
 
             // The guard stops the write-back at the end of the failure branch from running the
-            // conversion a second time.
-            if (CL3DGlobals.RRIndex != Rechenregel_ComboBox.SelectedIndex)
+            // conversion a second time. Index -1 (no selection, e.g. while LostFocus removes and
+            // inserts the item at RRIndex) is left alone.
+            if (Rechenregel_ComboBox.SelectedIndex >= 0 && CL3DGlobals.RRIndex != Rechenregel_ComboBox.SelectedIndex)
             {
                 raktadresse = Rechenregel_ComboBox.SelectedItem.ToString();
 
