@@ -22,9 +22,11 @@ public class DARSTELLUNG_DIALOG_Tests
         return (T1)Dialog.Controls.Find(Name, true)[0];
     }
 
-    private static void Verlassen(Control Feld, string Text)
+    /// <summary>Eingetippt (Modified wie nach Tastendrücken), dann geht der Fokus weiter.</summary>
+    private static void Verlassen(TextBox Feld, string Text)
     {
         Feld.Text = Text;
+        Feld.Modified = true;
         Programmlauf.Fokus_verlassen(Feld);
     }
 
@@ -98,6 +100,11 @@ public class DARSTELLUNG_DIALOG_Tests
             DARSTELLUNG_DIALOG D = Oeffnen(T);
             TextBox Text = Feld<TextBox>(D, "Zellengroesse_TextBox");
             ScrollBar Groesse = Feld<ScrollBar>(D, "Zellengroesse_ScrollBar");
+            // Hinein- und wieder hinausklicken ohne Eingabe lässt Größe und "variabel", wie sie waren.
+            Text.Focus();
+            Programmlauf.Fokus_verlassen(Text);
+            Assert.Equal(16.0F, T.C.Zellen_d);
+            Assert.True(T.C.ZPGrvar);
             // Ganzzahlige Stufen: 2,5 wird zur nächsten Stufe 3.
             Verlassen(Text, (2.5F).ToString());
             Assert.Equal(3.0F, T.C.Zellen_d);
@@ -114,6 +121,10 @@ public class DARSTELLUNG_DIALOG_Tests
             Verlassen(Text, (0.5F).ToString());
             Assert.Equal(0.5F, T.C.Zellen_d);
             Assert.Equal(-2, T.C.ZPGr);
+            // Das Feld zeigt die Anzeigewerte der Stufen unter 1.
+            Assert.Equal((0.5F).ToString(), Text.Text);
+            Groesse.Value = 7;
+            Assert.Equal((0.333F).ToString(), Text.Text);
             // Die Testversion hat keine dezimalen Stufen.
             Assert.False(Feld<CheckBox>(D, "Dezimal_CheckBox").Enabled);
             Assert.Equal(CLIFE3D_GLOBALS.Z_D_ANZ_EINF - 1, Groesse.Maximum);
@@ -150,6 +161,17 @@ public class DARSTELLUNG_DIALOG_Tests
             Feld<NumericUpDown>(D, "Farbschrw_UpDown0").Value = 17;
             Assert.Equal(17, C.Farbschrw_rot);
             Assert.Equal(10 + 17, C.ZPalAnwender[20].R);
+            // Eine Schattierung (zweite Reihe) behält die Farbe, die sie bekommt.
+            Programmlauf.Maus(Feld<Panel>(D, "Farbfeld_Panel"), MouseButtons.Left, 2 + 2 * 20 + 5, 2 + 22 + 5);
+            Assert.Equal(20, C.Farbfeldindex);
+            Feld<NumericUpDown>(D, "Farbe_UpDown0").Value = 7;
+            Assert.Equal(7, C.ZPalAnwender[20].R);
+            Assert.Equal(Color.FromArgb(10, 20, 30).ToArgb(), C.ZPalAnwender[19].ToArgb());
+            // Die Liste und die drei Farbfelder sind beschriftet.
+            foreach (int i in new[] { 0, 11, 12, 13 })
+            {
+                Assert.IsType<Label>(Programmlauf.Finden(D, new DARSTELLUNG_DIALOG_TEXTE().PaletteDlg_Texte[1, i, 0]));
+            }
             Programmlauf.Klicken(D, "eine_Grundfarbe_CheckBox");
             Assert.True(C.eine_Grundfarbe);
             Programmlauf.Klicken(D, "fortlaufend_CheckBox");
@@ -164,6 +186,27 @@ public class DARSTELLUNG_DIALOG_Tests
             Assert.Equal(Schattierung, C.ZPalAnwender[20]);
             Assert.Equal(12, C.Farbschrw_rot);
             Assert.False(C.eine_Grundfarbe || C.Grundfarben_fortlaufend);
+        });
+        T.L.Starten();
+    }
+
+    [Fact]
+    public void Selbstdefinierte_Palette_zeigt_nach_dem_ersten_Start_alternde_Zellen()
+    {
+        // Erster Start ohne Einstellungsdatei; drei Zellen, die mit "Leben1-26 Neue4" altern.
+        Lauf T = new Lauf();
+        T.Klick(100, 100).Klick(120, 100).Klick(140, 100).L.Schritt(() =>
+        {
+            DARSTELLUNG_DIALOG D = Oeffnen(T);
+            Feld<ComboBox>(D, "Palette_ComboBox").SelectedIndex = CLIFE3D_GLOBALS.IDD_SELBSTDEFINIERT;
+            Programmlauf.Klicken(D, "OK");
+            Assert.True(T.P.CL3DProcs.RREingUmw(ref T.C.RRLeben, ref T.C.RRNeue, "Leben1-26 Neue4"));
+            T.P.BGlobals.BasisHauptMenue.MenuItems[0].MenuItems[4].PerformClick();
+        });
+        T.L.Bis(() => T.C.konstant && T.C.Aktion == 10).Warten(300).Schritt(() =>
+        {
+            Assert.Same(T.C.ZPalAnwender, T.C.ZellenPal);
+            Assert.True(AUSGABE_Tests.Zellpixel(T, 0, 0, T.Bild.Width, T.Bild.Height) > 3 * 100);
         });
         T.L.Starten();
     }

@@ -34,6 +34,10 @@ namespace CL3D
 		{
 			ErzeugeCLife3DStatusBar(ref CL3DGlobals.CLife3D_StBar);    // StatusBar initialisieren
 			Init_Schattierungen(CL3DGlobals.ZPalHgrweiss, CL3DGlobals.ZPalHgrgruen, CL3DGlobals.ZPalHgrhellgrau, CL3DGlobals.ZPalHgrschwarz, CL3DGlobals.ZSPal1, CL3DGlobals.ZSPal2, CL3DGlobals.ZSPal3, CL3DGlobals.ZSPal4);
+			// Ohne selbstdefinierte Palette aus den Einstellungen sind ihre Schattierungen leer
+			// (durchsichtig): sie entstehen aus den Grundfarben wie die der anderen Paletten.
+			if (CL3DGlobals.ZPalAnwender[CLIFE3D_GLOBALS.ZELLFARBANF + 1].A == 0)
+				Schattierungen(CL3DGlobals.ZPalAnwender, CL3DGlobals.eine_Grundfarbe, CL3DGlobals.Farbschrw_rot, CL3DGlobals.Farbschrw_gruen, CL3DGlobals.Farbschrw_blau);
 			Paletten_Array_Init();
 		}
 		

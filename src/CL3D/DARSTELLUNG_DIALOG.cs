@@ -56,10 +56,12 @@ namespace CL3D
         private RadioButton[] Raumgrafik_RadioButton = new RadioButton[5];
 
         // Dialogseite Paletten
+        private Label Paletten_Label;
         private ComboBox Palette_ComboBox;
         public Label Palette_Label;
         private Panel Farbfeld_Panel;
         private Label Grundfarben_Label;
+        private Label[] Farbe_Label = new Label[3];
         private NumericUpDown[] Farbe_UpDown = new NumericUpDown[3];
         private CheckBox WindowsFarbendialog_CheckBox;
         private CheckBox eine_Grundfarbe_CheckBox;
@@ -180,16 +182,17 @@ namespace CL3D
             // Dialogseite Paletten
             Palette_TabPage.Name = "Palette_TabPage";
             Palette_TabPage.Text = "Paletten";
+            Paletten_Label = Beschriftung(Palette_TabPage, new Point(12, 11), new Size(58, 20));
             Palette_ComboBox = new ComboBox();
             Palette_ComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
-            Palette_ComboBox.Location = new Point(12, 8);
+            Palette_ComboBox.Location = new Point(72, 8);
             Palette_ComboBox.Name = "Palette_ComboBox";
-            Palette_ComboBox.Size = new Size(190, 23);
+            Palette_ComboBox.Size = new Size(150, 23);
             Palette_ComboBox.SelectedIndexChanged += Palette_ComboBox_SelectedIndexChanged;
             Palette_Label = new Label();
-            Palette_Label.Location = new Point(210, 11);
+            Palette_Label.Location = new Point(228, 11);
             Palette_Label.Name = "Palette_Label";
-            Palette_Label.Size = new Size(140, 20);
+            Palette_Label.Size = new Size(126, 20);
             Farbfeld_Panel = new Panel();
             Farbfeld_Panel.BorderStyle = BorderStyle.FixedSingle;
             Farbfeld_Panel.Location = new Point(12, 38);
@@ -200,7 +203,8 @@ namespace CL3D
             Grundfarben_Label = Beschriftung(Palette_TabPage, new Point(12, 92), new Size(90, 20));
             for (int i = 0; i < 3; i++)
             {
-                Farbe_UpDown[i] = Zahlenfeld(Palette_TabPage, "Farbe_UpDown" + i, new Point(105 + 60 * i, 90), 0, 255, Farbe_UpDown_ValueChanged);
+                Farbe_Label[i] = Beschriftung(Palette_TabPage, new Point(105 + 72 * i, 92), new Size(14, 20));
+                Farbe_UpDown[i] = Zahlenfeld(Palette_TabPage, "Farbe_UpDown" + i, new Point(119 + 72 * i, 90), 0, 255, Farbe_UpDown_ValueChanged);
             }
             WindowsFarbendialog_CheckBox = Kontrollfeld(Palette_TabPage, "WindowsFarbendialog_CheckBox", new Point(12, 118), Palette_CheckBox_Click);
             WindowsFarbendialog_CheckBox.Size = new Size(250, 24);
@@ -512,7 +516,8 @@ namespace CL3D
 
         /// <summary>
         /// Shows the cell size: the scroll bar runs through the indices of the whole or decimal
-        /// size table, from the index of 1.0 on when sizes below 1 are not allowed.
+        /// size table, from the index of 1.0 on when sizes below 1 are not allowed; the box shows
+        /// the display value of the current index.
         /// </summary>
         private void Zellengroesse_Anzeigen()
         {
@@ -521,7 +526,7 @@ namespace CL3D
             Zellengroesse_ScrollBar.Maximum = CL3DGlobals.Dezimaler_Z_d ? CLIFE3D_GLOBALS.Z_D_ANZ_DEZI - 1 : CLIFE3D_GLOBALS.Z_D_ANZ_EINF - 1;
             Zellengroesse_ScrollBar.Minimum = CL3DGlobals.ZPGrkleiner1 ? 0 : Array.IndexOf(CL3DGlobals.Dezimaler_Z_d ? CL3DGlobals.Z_D_DEZI : CL3DGlobals.Z_D_EINF, 1.0F);
             Zellengroesse_ScrollBar.Value = CL3DGlobals.Dezimaler_Z_d ? CL3DGlobals.Z_d_Dezi_Index : CL3DGlobals.Z_d_Einf_Index;
-            Zellengroesse_TextBox.Text = CL3DGlobals.Zellen_d.ToString(CL3DGlobals.Dezimaler_Z_d ? "F" + CLIFE3D_GLOBALS.ZELLEN_D_DEZ : "F0");
+            Zellengroesse_TextBox.Text = (CL3DGlobals.Dezimaler_Z_d ? CL3DGlobals.EDITANZ_DEZI[CL3DGlobals.Z_d_Dezi_Index] : CL3DGlobals.EDITANZ_EINF[CL3DGlobals.Z_d_Einf_Index]).ToString();
             Init = Vorher;
         }
 
@@ -571,8 +576,14 @@ namespace CL3D
 
         /* Prozedur: Zellengroesse_TextBox_LostFocus */
         /* Werte außerhalb von Z_d_EditMin bis Z_d_EditMax werden mit einem Signal zurückgewiesen. */
+        /* Nur ein eingetippter Wert wird übernommen; ohne Eingabe bleibt alles, wie es war. */
         private void Zellengroesse_TextBox_LostFocus(Object sender, EventArgs e)
         {
+            if (!Zellengroesse_TextBox.Modified)
+            {
+                return;
+            }
+            Zellengroesse_TextBox.Modified = false;
             try
             {
                 float Wert = Convert.ToSingle(Zellengroesse_TextBox.Text.Trim());
@@ -679,7 +690,12 @@ namespace CL3D
 
                 if (Text_Init)
                 {
+                    Paletten_Label.Text = DD_Texte.PaletteDlg_Texte[userlang, 0, 0];
                     Grundfarben_Label.Text = DD_Texte.PaletteDlg_Texte[userlang, 10, 0];
+                    for (int i = 0; i < 3; i++)
+                    {
+                        Farbe_Label[i].Text = DD_Texte.PaletteDlg_Texte[userlang, 11 + i, 0];
+                    }
                     WindowsFarbendialog_CheckBox.Text = DD_Texte.PaletteDlg_Texte[userlang, 14, 0];
                     eine_Grundfarbe_CheckBox.Text = DD_Texte.PaletteDlg_Texte[userlang, 15, 0];
                     fortlaufend_CheckBox.Text = DD_Texte.PaletteDlg_Texte[userlang, 16, 0];
@@ -771,12 +787,21 @@ namespace CL3D
         }
 
         /// <summary>
-        /// New colour of the chosen field of the user palette; a base colour gets its shades anew.
+        /// New colour of the chosen field of the user palette; a base colour gets its shades anew,
+        /// a shade or the background keeps the colour it was given.
         /// </summary>
         private void Farbe_Setzen(Color Farbe)
         {
             CL3DGlobals.ZPalAnwender[CL3DGlobals.Farbfeldindex] = Color.FromArgb(Farbe.R, Farbe.G, Farbe.B);
-            Schattierungen_Neu();
+            if ((CL3DGlobals.Farbfeldindex - CLIFE3D_GLOBALS.ZELLFARBANF) % 16 == 0)
+            {
+                Schattierungen_Neu();
+            }
+            else
+            {
+                Farbfeld_Panel.Invalidate();
+                CL3DGlobals.Ausgabezwang = true;
+            }
         }
 
         private void Schattierungen_Neu()
