@@ -77,8 +77,19 @@ public class RECHNEN_Tests
         Anhalten(T, "Leben2,3 Neue3");
         T.L.Schritt(() =>
         {
+            T.C.Farbmodus = CLIFE3D_GLOBALS.IDD_GENERATION;
             T.P.CLife3D.Rechnen();
             Assert.Equal(1, T.C.Generation);
+            // Farbmodus Generation: die 8 in Generation 1 geborenen Zellen haben die Farbstufe 1.
+            int Stufe_1 = 0;
+            foreach (short Zelle in T.P.CLife3D.MatrixX)
+            {
+                if ((Zelle & (byte)GenWechselbits.Leben) != 0 && Zelle >> 8 == 1)
+                {
+                    Stufe_1++;
+                }
+            }
+            Assert.Equal(8, Stufe_1);
             SortedSet<string> Erwartet = new SortedSet<string>();
             for (int e = 0; e < 3; e++)
             {
@@ -248,6 +259,38 @@ public class RECHNEN_Tests
     }
 
     [Fact]
+    public void Gestalten_laeuft_nach_einer_konstanten_Generation_bis_zum_Regelwechsel_und_Neubeginn()
+    {
+        // Vollversion: ein Würfel aus 2x2x2 Zellen ist mit "Leben2-8 Neue3" ab Generation 1 konstant.
+        Lauf T = new Lauf();
+        T.Klick(100, 100).Klick(120, 100).Klick(100, 120).Klick(120, 120);
+        T.L.Schritt(() => Programmlauf.Taste(T.P, Keys.Up));
+        T.Klick(100, 100).Klick(120, 100).Klick(100, 120).Klick(120, 120);
+        T.L.Schritt(() =>
+        {
+            CLIFE3D_GLOBALS C = T.C;
+            Assert.True(T.P.CL3DProcs.RREingUmw(ref C.RRLeben, ref C.RRNeue, "Leben2-8 Neue3"));
+            C.Mindestzeit = 5;
+            // Start mit "Generation 0"; die Testversion schaltet dabei Gestalten ab, der Test dahinter ein.
+            T.P.BGlobals.BasisHauptMenue.MenuItems[0].MenuItems[4].PerformClick();
+            C.Gestalten = true;
+            C.Gen0_RRLeben = C.RRLeben;
+            C.Gen0_RRNeue = C.RRNeue;
+            C.Gen_Wechsel = 5;
+            C.Gen_Ende = 20;
+            C.Schrw_Leben = C.Schrw_Neue = 0;
+            C.Schrw_Zufall = C.ausRRListe = C.Gen0_Nachfrage = false;
+        });
+        // Der Ablauf erreicht den Regelwechsel (5) und beginnt nach Generation 20 die Gestalt neu.
+        T.L.Bis(() => T.C.Generation >= 15).Bis(() => T.C.Generation >= 1 && T.C.Generation < 15).Schritt(() =>
+        {
+            Assert.Equal(8, T.C.ZellenAnz);
+            Assert.False(T.C.Ende);
+        });
+        T.L.Starten();
+    }
+
+    [Fact]
     public void Gestalten_wechselt_die_Regel_und_beginnt_die_Gestalt_neu()
     {
         // Vollversion: die Testversion ist gestartet, Gestalten wird dahinter eingeschaltet.
@@ -303,6 +346,18 @@ public class RECHNEN_Tests
             T.C.Gen_Ende = T.C.Generation + 1;
             T.P.CLife3D.Rechnen();
             Assert.False(T.C.GenNull);
+            // Einträge über der Länge der Liste: beide Enden bleiben in der Liste, mit und ohne
+            // Zufall (alle Zellen überleben die Regel, so dass jede Generation die Regel wechselt).
+            T.C.Gen0_Nachfrage = false;
+            T.C.Schrw_Leben = 30;
+            T.C.Schrw_Neue = 40;
+            foreach (bool Zufall in new[] { false, true })
+            {
+                T.C.Schrw_Zufall = Zufall;
+                T.C.RRLeben = CLIFE3D_GLOBALS.SCHRW_LEBEN_MAX;
+                T.P.CLife3D.Rechnen();
+                Assert.Equal(CLIFE3D_GLOBALS.MAXRRINDEX, T.C.RRIndex);
+            }
         });
         T.L.Starten();
         Assert.Contains(CLIFE3D_TEXTE.MessageBoxTexte[1, 3], T.L.Meldungen);

@@ -31,9 +31,10 @@ namespace CL3D
 		/// around them, never over the outer border of the matrix that SPVW keeps empty. Keeps
 		/// ZproZ, ZproS, ZellenAnz, the bounds and the colour bits in step, counts Generation and
 		/// reports extinct, constant and alternating (period 2) generations; the last two end the
-		/// run (Ende). Aktion becomes 2 when an output is due (every Schrittweite generations, on
-		/// one of those states, or when the structure reaches the border, so that SPVW enlarges the
-		/// matrix), else 3.
+		/// run (Ende), but not with Gestalten, which goes on to its next rule change or restart.
+		/// Aktion becomes 2 when an output is due (every Schrittweite generations, on one of those
+		/// states, or when the structure reaches the border, so that SPVW enlarges the matrix),
+		/// else 3.
 		/// </summary>
 		public void Rechnen()
 		{
@@ -56,6 +57,8 @@ namespace CL3D
 			if (CL3DGlobals.ZellenAnz == 0)
 				E1 = E0 - 1;
 			long Summe_Alt = 0, Summe_Neu = 0;
+			// Die neue Generation wird vorab gezählt: ihre neuen Zellen bekommen ihre Farbstufe.
+			CL3DGlobals.Generation++;
 
 			// 1. Durchlauf: Nachbarn zählen, Folgezustand in das Bit Neu, Farbe der neuen Zellen
 			// aus den Eltern der alten Generation
@@ -95,7 +98,6 @@ namespace CL3D
 			int Aenderungen = 0;
 			Z.EbE = Z.EbZ = Z.EbS = int.MaxValue;
 			Z.LbE = Z.LbZ = Z.LbS = 0;
-			CL3DGlobals.Generation++;
 			for (int Ebene = E0; Ebene <= E1; Ebene++)
 			{
 				for (int Zeile = Z0; Zeile <= Z1; Zeile++)
@@ -151,7 +153,7 @@ namespace CL3D
 			Pruefsumme_Alt = Summe_Alt;
 			Pruefsumme_Neu = Summe_Neu;
 			Pruefsummen_gueltig = true;
-			if (CL3DGlobals.konstant || CL3DGlobals.alternierend)
+			if ((CL3DGlobals.konstant || CL3DGlobals.alternierend) && !CL3DGlobals.Gestalten)
 				CL3DGlobals.Ende = true;
 
 			if (CL3DGlobals.Gestalten)
@@ -206,8 +208,9 @@ namespace CL3D
 			{
 				if (CL3DGlobals.ausRRListe)
 				{
-					int Von = Math.Max(0, Math.Min(CL3DGlobals.Schrw_Leben, CL3DGlobals.Schrw_Neue) - 1);
-					int Bis = Math.Min(CLIFE3D_GLOBALS.MAXRRINDEX, Math.Max(CL3DGlobals.Schrw_Leben, CL3DGlobals.Schrw_Neue) - 1);
+					// Beide Enden liegen in der Regelliste (0 bis MAXRRINDEX).
+					int Von = Math.Min(CLIFE3D_GLOBALS.MAXRRINDEX, Math.Max(0, Math.Min(CL3DGlobals.Schrw_Leben, CL3DGlobals.Schrw_Neue) - 1));
+					int Bis = Math.Min(CLIFE3D_GLOBALS.MAXRRINDEX, Math.Max(0, Math.Max(CL3DGlobals.Schrw_Leben, CL3DGlobals.Schrw_Neue) - 1));
 					if (CL3DGlobals.Schrw_Zufall)
 						CL3DGlobals.RRIndex = Zufall.Next(Von, Bis + 1);
 					else if (CL3DGlobals.RRIndex < Von || CL3DGlobals.RRIndex >= Bis)
