@@ -57,6 +57,16 @@ public class RECHNEN_Tests
         T.L.Bis(() => !T.P.BGlobals.Pause_Aussetzen);
     }
 
+    /// <summary>Würfel aus 2x2x2 Zellen auf zwei Ebenen: jede hat 7 Nachbarn, keine tote Zelle hat genau 3.</summary>
+    private static Lauf Wuerfel()
+    {
+        Lauf T = new Lauf();
+        T.Klick(100, 100).Klick(120, 100).Klick(100, 120).Klick(120, 120);
+        T.L.Schritt(() => Programmlauf.Taste(T.P, Keys.Up));
+        T.Klick(100, 100).Klick(120, 100).Klick(100, 120).Klick(120, 120);
+        return T;
+    }
+
     /// <summary>Startet die Generationenfolge mit dem Menüpunkt "Generation 0".</summary>
     private static void Laufen(Lauf T, string Regel, int Mindestzeit = 0)
     {
@@ -125,11 +135,7 @@ public class RECHNEN_Tests
     [Fact]
     public void Konstante_und_alternierende_Generationen_werden_gemeldet_und_enden()
     {
-        // Würfel aus 2x2x2 Zellen: jede hat 7 Nachbarn, keine tote Zelle hat genau 3.
-        Lauf T = new Lauf();
-        T.Klick(100, 100).Klick(120, 100).Klick(100, 120).Klick(120, 120);
-        T.L.Schritt(() => Programmlauf.Taste(T.P, Keys.Up));
-        T.Klick(100, 100).Klick(120, 100).Klick(100, 120).Klick(120, 120);
+        Lauf T = Wuerfel();
         Laufen(T, "Leben2-8 Neue3");
         T.L.Bis(() => T.C.Ende && T.C.Aktion == 10).Warten(300).Schritt(() =>
         {
@@ -233,10 +239,7 @@ public class RECHNEN_Tests
     [Fact]
     public void Eine_neue_Regel_im_Ablaufdialog_setzt_den_beendeten_Ablauf_fort()
     {
-        Lauf T = new Lauf();
-        T.Klick(100, 100).Klick(120, 100).Klick(100, 120).Klick(120, 120);
-        T.L.Schritt(() => Programmlauf.Taste(T.P, Keys.Up));
-        T.Klick(100, 100).Klick(120, 100).Klick(100, 120).Klick(120, 120);
+        Lauf T = Wuerfel();
         Laufen(T, "Leben2-8 Neue3");
         T.L.Bis(() => T.C.Ende && T.C.Aktion == 10).Schritt(() =>
         {
@@ -261,11 +264,8 @@ public class RECHNEN_Tests
     [Fact]
     public void Gestalten_laeuft_nach_einer_konstanten_Generation_bis_zum_Regelwechsel_und_Neubeginn()
     {
-        // Vollversion: ein Würfel aus 2x2x2 Zellen ist mit "Leben2-8 Neue3" ab Generation 1 konstant.
-        Lauf T = new Lauf();
-        T.Klick(100, 100).Klick(120, 100).Klick(100, 120).Klick(120, 120);
-        T.L.Schritt(() => Programmlauf.Taste(T.P, Keys.Up));
-        T.Klick(100, 100).Klick(120, 100).Klick(100, 120).Klick(120, 120);
+        // Vollversion: der Würfel ist mit "Leben2-8 Neue3" ab Generation 1 konstant.
+        Lauf T = Wuerfel();
         T.L.Schritt(() =>
         {
             CLIFE3D_GLOBALS C = T.C;
