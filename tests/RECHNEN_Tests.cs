@@ -116,6 +116,25 @@ public class RECHNEN_Tests
     }
 
     [Fact]
+    public void Beim_ersten_Start_gilt_die_Regel_die_der_Ablaufdialog_zeigt()
+    {
+        // Ohne Einstellungsdatei zeigt der Ablaufdialog Regel 0, "Leben2-8 Neue3"; mit ihr hat
+        // die Reihe aus drei Zellen in Generation 2 21 Zellen (mit "Leben2,3 Neue3" 16).
+        Lauf T = new Lauf();
+        T.Klick(100, 100).Klick(120, 100).Klick(140, 100);
+        for (int i = 0; i < 2; i++)
+        {
+            T.L.Schritt(() => Programmlauf.Taste(T.P, Keys.Return)).Bis(() => !T.P.BGlobals.Pause_Aussetzen);
+        }
+        T.L.Schritt(() =>
+        {
+            Assert.Equal(2, T.C.Generation);
+            Assert.Equal(21, T.C.ZellenAnz);
+        });
+        T.L.Starten();
+    }
+
+    [Fact]
     public void Einzelne_Zelle_stirbt_aus_und_die_Eingabe_der_Generation_0_kehrt_zurueck()
     {
         Lauf T = new Lauf();

@@ -116,6 +116,11 @@ namespace CL3D
       }
       catch
       {
+        // Without a settings file the rule in force is checked as after a record read.
+        if (Aktion == 1)
+        {
+          this.CL3DProcs.Programm_Init_Kontrolle();
+        }
         return Dateiname;
       }
       try
