@@ -221,6 +221,33 @@ public class BASISPROJEKT_Tests
     }
 
     [Fact]
+    public void Bild_mit_Farbtabelle_wird_geladen()
+    {
+        string Datei = Path.Combine(Path.GetTempPath(), "Palettenbild.gif");
+        using (Bitmap Bild = new Bitmap(300, 200))
+        {
+            Graphics.FromImage(Bild).Clear(Color.Blue);
+            Bild.Save(Datei, System.Drawing.Imaging.ImageFormat.Gif);
+        }
+        Color Farbe;
+        using (Bitmap Bild = new Bitmap(Datei))
+        {
+            Farbe = Bild.GetPixel(10, 10);
+        }
+        Programmlauf L = Neu();
+        BASIS_GLOBALS G = L.Fenster.BGlobals;
+        L.Dialogantwort = f => Dateidialog(f, Datei);
+        L.Warten(100).Schritt(() =>
+        {
+            Menue(L, 1, 3).PerformClick();
+            Assert.True(G.Image_Anzeige);
+            Assert.Equal(new Size(300, 200), G.BasisBitmap.Size);
+            Assert.Equal(Farbe.ToArgb(), G.BasisBitmap.GetPixel(10, 10).ToArgb());
+        });
+        L.Starten();
+    }
+
+    [Fact]
     public void Statusleiste_wird_ueber_das_Basismenue_aus_und_eingeschaltet()
     {
         Programmlauf L = Neu();

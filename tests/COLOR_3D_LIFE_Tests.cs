@@ -298,6 +298,7 @@ public class Einstellungen_Tests
             C.Gen_Wechsel = 77;
             C.Farbschrw_blau = 15;
             C.Raumgrafik = 2;
+            C.Pal_Dateiname.Append(C.ProgOrdnerpfad + @"\eigene.pal");
             P.BGlobals.User_Language = 4;
             P.Programm_Init(2, @"\CLife3D_Daten.bin");
             Assert.Equal(2800, new FileInfo(Path.Combine(Programmlauf.Programmordner, "CLife3D_Daten.bin")).Length);
@@ -315,6 +316,9 @@ public class Einstellungen_Tests
             Assert.Equal(2, C.Raumgrafik);
             Assert.Equal(Gestalten ? 1234 : 0, C.Gen0_RRLeben);
             Assert.Equal(Gestalten ? 5 : 0, C.Gen_0_Koord[0].X);
+            // Der gelesene Palettenname ersetzt den alten, statt ihm vorangestellt zu werden.
+            Assert.Equal(C.ProgOrdnerpfad + @"\eigene.pal", C.Pal_Dateiname.ToString());
+            Assert.Equal(@"\eigene.pal", C.Pal_Dateititel.ToString());
         });
         L.Starten();
         // Nur die Meldung des ersten Starts ohne Einstellungsdatei.

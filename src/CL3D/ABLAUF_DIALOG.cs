@@ -1049,8 +1049,7 @@ namespace CL3D
 
                 // Ebenen
                 CL3DGlobals.Ebenen_Darstellung = CL3DGlobals.AbbrEbenen_Darst;
-                // Of the Ebenen values, only the display mode, minimum time and step width are
-                // restored here.
+                CL3DGlobals.nur_Konturen = CL3DGlobals.Abbrnur_Konturen;
                 CL3DGlobals.Ebenen_Mindestzeit = CL3DGlobals.AbbrEbenen_MZ;
                 CL3DGlobals.Ebenen_Schrittweite = CL3DGlobals.AbbrEbenen_SW;
 
@@ -1655,8 +1654,6 @@ namespace CL3D
                 if (CL3DGlobals.Ablaufdialog_Init == false) // beim ersten Aufrufen des Dialogs
                 {
                     CL3DGlobals.AbbrEbenen_Darst = CL3DGlobals.Ebenen_Darstellung;
-                    // nur_Konturen is snapshotted here, but AbbrechenButton_Click does not copy it
-                    // back.
                     CL3DGlobals.Abbrnur_Konturen = CL3DGlobals.nur_Konturen;
                     CL3DGlobals.AbbrEbenen_MZ = CL3DGlobals.Ebenen_Mindestzeit;
                     CL3DGlobals.AbbrEbenen_SW = CL3DGlobals.Ebenen_Schrittweite;

@@ -8,7 +8,7 @@ namespace CL3D
         private static COLOR_3D_LIFE CLife3D;
 
         // Der Haupteinstiegspunkt für die Anwendung.
-        [MTAThread]
+        [STAThread]
         static void Main()
         {
             try

@@ -301,7 +301,10 @@ namespace CL3D
 			try
 			{
 				if(StBar!=null)
+				{
+					StBar.Font.Dispose();
 					StBar.Dispose();
+				}
 				StBar = new StatusBar ();
 				StBar.Visible=false;
 				StBar.Parent = CL3DGlobals.Color3DLIFE;

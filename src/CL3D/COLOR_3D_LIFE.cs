@@ -161,6 +161,7 @@ namespace CL3D
                    // writer's condition exactly.
                    if (this.CL3DGlobals.Gestalten)
                    {
+                     this.CL3DGlobals.Gen_Dateiname.Remove(0, this.CL3DGlobals.Gen_Dateiname.Length);
                      this.CL3DGlobals.Gen_Dateiname.Insert(0, Daten_R.ReadString());
                      this.CL3DGlobals.Gen0_RRLeben = Daten_R.ReadInt32();
                      this.CL3DGlobals.Gen0_RRNeue = Daten_R.ReadInt32();
@@ -199,6 +200,7 @@ namespace CL3D
                    {
                      CL3DGlobals.ZPalAnwender[j] = Color.FromArgb (Daten_R.ReadInt32());
                    }
+                   this.CL3DGlobals.Pal_Dateiname.Remove(0, this.CL3DGlobals.Pal_Dateiname.Length);
                    this.CL3DGlobals.Pal_Dateiname.Insert(0, Daten_R.ReadString());
 									 // A palette name of zero or one character is treated as no
 									 // palette and cleared.
@@ -206,6 +208,7 @@ namespace CL3D
 										{
                      this.CL3DGlobals.Pal_Dateiname.Remove(0, CL3DGlobals.Pal_Dateiname.Length);
 										}
+                   this.CL3DGlobals.Pal_Dateititel.Remove(0, this.CL3DGlobals.Pal_Dateititel.Length);
                    this.CL3DGlobals.Pal_Dateititel.Insert(0, this.CL3DGlobals.Pal_Dateiname.ToString());
                    // Pal_Dateititel is the palette path with the program folder removed, for
                    // display.

@@ -74,13 +74,19 @@ namespace CL3D
                 HzLbZ = CLife3D_SPVW.LbZ;
                 HzLbS = CLife3D_SPVW.LbS;
                 // The first attempt logs a failed allocation; a single silent retry follows. If
-                // both fail, Error stays set and the old arrays are kept, because MatrixX is only
-                // replaced after the allocation succeeds.
+                // both fail, Error stays set and the old arrays and sizes are put back, because
+                // MatrixX is only replaced after the allocation succeeds.
                 Speicheranf(true);
                 if (CLife3D_SPVW.Error)
                     Speicheranf(false);
-                if (CLife3D_SPVW.Error)
+                if (CLife3D_SPVW.Error) {
+                    CLife3D_SPVW.ZproZ = HzZproZ;
+                    CLife3D_SPVW.ZproS = HzZproS;
+                    CLife3D_SPVW.MatrixEbenen = HzMatrixEbenen;
+                    CLife3D_SPVW.MatrixZeilen = HzMatrixZeilen;
+                    CLife3D_SPVW.MatrixSpalten = HzMatrixSpalten;
                     return;
+                }
                 else if (CL3DGlobals.ZellenAnz != 0) {
                     // Moves the occupied bounds by the same shift used for the copies below. The
                     // Hz copies keep the old bounds as the copy source.

@@ -1140,7 +1140,7 @@ namespace zenraTra
 			+ "|JPEG File Interchange Format (*.jpg)|*.jpg;*.jpeg;*.jfif"; 
 		if (SFD1.ShowDialog() == DialogResult.OK) 
 		{ 
-			string NameExt = Path.GetExtension(SFD1.FileName); 
+			string NameExt = Path.GetExtension(SFD1.FileName).ToLowerInvariant(); 
 			try 
 			{ 
 				switch (NameExt) 
@@ -1213,6 +1213,14 @@ namespace zenraTra
 				// Loading from a file keeps that file locked while the bitmap lives. It is
 				// released when the bitmap is disposed, on resize or on the next load.
 				BGlobals.BasisBitmap = new Bitmap(OFD1.FileName); 
+				// An image with a colour table (GIF, some PNG and BMP files) takes no Graphics, so
+				// it is copied into a bitmap of the default format, which releases the file.
+				if ((BGlobals.BasisBitmap.PixelFormat & System.Drawing.Imaging.PixelFormat.Indexed) != 0) 
+				{ 
+					Bitmap Palettenbild = BGlobals.BasisBitmap; 
+					BGlobals.BasisBitmap = new Bitmap(Palettenbild); 
+					Palettenbild.Dispose(); 
+				} 
 				BGlobals.BitmapGrafik = Graphics.FromImage(BGlobals.BasisBitmap); 
 				BGlobals.Image_Anzeige = true; 
 				Refresh(); 

@@ -202,7 +202,7 @@ namespace zenraTra
 			// Row 5 is the status-bar toggle. In several languages its access letter is not the
 			// first letter ("S&tatus bar", "Status &lista", "B&ordure de statut"), chosen so that
 			// it does not collide with B, S, L or similar letters already used in this menu.
-			BasisMenueTexte[ 0 ,  5 , 0] = "&Statusleiste";
+			BasisMenueTexte[ 0 ,  5 , 0] = "S&tatusleiste";
 			BasisMenueTexte[ 0 ,  5 , 1] = "zeigt oder entfernt die Statusleiste";
 			BasisMenueTexte[ 1 ,  0 , 0] = "&Basis...";
 			BasisMenueTexte[ 1 ,  0 , 1] = "opens a dialog window with further basis adjustments";

@@ -2,7 +2,7 @@ namespace zenraTra {
    [System.CLSCompliantAttribute(true)] 
    public class BPRJMAINCLASS { 
       private static BASISPROJEKT BPrj; 
-      [System.MTAThreadAttribute] 
+      [System.STAThreadAttribute] 
       private static void Main() { 
          try { 
             // Subscribed before the window is built, so exceptions thrown on threads other than
