@@ -223,7 +223,7 @@ namespace CL3D
 		
 		public void Programm_Init_Kontrolle()
 		{
-			bool Standard_Gefunden = false, Start_Gefunden = false, DateititelerStartrr = false;
+			bool Standard_Gefunden = false, Start_Gefunden = false, Dateititel_Gefunden = false;
 			
 			try
 			{
@@ -234,13 +234,13 @@ namespace CL3D
 				{
 					CL3DGlobals.RRDateititel.Remove(0,CL3DGlobals.RRDateititel.Length);
 					CL3DGlobals.RRDateititel.Insert(0,inidateiname);
-					DateititelerStartrr=true;
+					Dateititel_Gefunden=true;
 				}										
 				if (Standard_Gefunden==false)
 				{
 					CL3DGlobals.RRDateiname.Remove(0,CL3DGlobals.RRDateiname.Length);
 					CL3DGlobals.RRDateiname.Insert(0,@"My Documents\sollazo-ware\");
-					if (DateititelerStartrr == false)
+					if (Dateititel_Gefunden == false)
 					{
 						CL3DGlobals.RRDateiname.Append("Start.rr");
 						CL3DGlobals.RRDateititel.Remove(0,CL3DGlobals.RRDateititel.Length);
@@ -1158,7 +1158,7 @@ namespace CL3D
 			string RR_Schluessel;
 			
 			StringBuilder RRwertstr = new StringBuilder(127);
-			int Zaehlerinwiefern2 = 0, RR_tmp = 0;
+			int RR_Zaehler = 0, RR_tmp = 0;
 			bool RR_altdateiOK = true;
 			RRDateiFehler = false;
 			try 
@@ -1212,14 +1212,14 @@ namespace CL3D
 				{
 					do
 					{
-						RR_Schluessel = RR_Abschnittrr + (Zaehlerinwiefern2 + 1).ToString();
+						RR_Schluessel = RR_Abschnittrr + (RR_Zaehler + 1).ToString();
 						RRwertstr.Remove(0, RRwertstr.Length);
 						RRwertstr.Insert(0,CL3DGlobals.Color3DLIFE.Ablauf_Dialog.Rechenregel_ComboBox.Items[RR_Index].ToString());
 						if (RREingUmw(ref RR_tmp, ref RR_tmp, RRwertstr.ToString()))
 						{
 							if (WritePPString("Color LIFE", RR_Schluessel, RRwertstr, CL3DGlobals.RRDateiname.ToString()) == false)
 								RRDateiFehler = true;
-							Zaehlerinwiefern2++;
+							RR_Zaehler++;
 						}
 						else
 							RR_altdateiOK = false;

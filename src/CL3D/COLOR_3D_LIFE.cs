@@ -1030,7 +1030,7 @@ namespace CL3D
     {
       Int32 i;
       UEBERDIALOG UeberDialog;
-      Assembly VsbThis;
+      Assembly PrgAss;
 
       MenuItem Punkt = (MenuItem)obj;
       for (i=0; i<BASIS_MENUE_TEXTE.HilfeMenueTexte.GetLength(1); i++)
@@ -1075,16 +1075,16 @@ namespace CL3D
         case 5 : UeberDialog = new UEBERDIALOG (BGlobals.User_Language);
                  UeberDialog.Owner = this;
                  UeberDialog.Text = this.Text;
-                 VsbThis = Assembly.GetExecutingAssembly();
+                 PrgAss = Assembly.GetExecutingAssembly();
                  // The pointer size in bits shows whether the process runs as 32 or 64 bit.
-                 Int32 IPtr = IntPtr.Size * 8;
+                 Int32 Bits = IntPtr.Size * 8;
                  UeberDialog.Ueber_TextBox.Text = CLIFE3D_TEXTE.ProjektTexte[BGlobals.User_Language - 1, 1] +
                                                 Environment.NewLine + Environment.NewLine + 
-                                                VsbThis.GetName() +
+                                                PrgAss.GetName() +
                                                 Environment.NewLine + Environment.NewLine +
                                                 "CLR " + Environment.Version + Environment.NewLine +
                                                 Environment.OSVersion + Environment.NewLine +
-                                                ".Net-Platform: " + IPtr + " Bit" + Environment.NewLine;
+                                                ".Net-Platform: " + Bits + " Bit" + Environment.NewLine;
                  UeberDialog.ShowDialog();
                  // ShowDialog does not dispose a modal form, so it is disposed here explicitly.
                  UeberDialog.Dispose();               break;

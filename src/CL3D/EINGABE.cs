@@ -200,7 +200,7 @@ namespace CL3D
 		private void MatrixKorrektur(out int Nachbarn, out bool NeueZelle, out Color Farbwert, Point3D ZellenKoord)
 		{
 			#region Parameterdeklaration Zele_Neu
-			short Gen_AlaPuls;
+			short Zellenwert;
 			#endregion
 			short MinGen;
 
@@ -231,10 +231,10 @@ namespace CL3D
 			// Row-major index: with 40 columns, row 3 and column 5 give 3 * 40 + 5 = 125.
 			MatrPos = ZelleSpal.Y * CLife3D_EINGABE.MatrixSpalten + ZelleSpal.X;
 			#endregion
-			Gen_AlaPuls = CLife3D_EINGABE.MatrixX[Ebene, MatrPos];
+			Zellenwert = CLife3D_EINGABE.MatrixX[Ebene, MatrPos];
 
 			#region Matrix korrigieren
-			if ((Gen_AlaPuls & (byte)GenWechselbits.Leben) != 0)
+			if ((Zellenwert & (byte)GenWechselbits.Leben) != 0)
 			{									//Zelle ist aktiv -> Zelle löschen
 				NeueZelle = false;
 				CL3DGlobals.ZellenAnz--;
@@ -258,8 +258,8 @@ namespace CL3D
 			//	meines Wissens nach weil die Maus schneller abgefragt wird, als der Rechner mit dem Zeichnen fertig ist!
 			#endregion Benutzerhinweis
 			#region Farbbestimmung
-			Gen_AlaPuls = CLife3D_EINGABE.MatrixX[Ebene, MatrPos];
-			CLife3D_EINGABE.Zellenfarbe(Gen_AlaPuls, out Farbwert, out MinGen);
+			Zellenwert = CLife3D_EINGABE.MatrixX[Ebene, MatrPos];
+			CLife3D_EINGABE.Zellenfarbe(Zellenwert, out Farbwert, out MinGen);
 
 			#endregion Farbbestimmung
 			#region Suchen der Nachbarn
@@ -530,7 +530,7 @@ namespace CL3D
 		#region  alle Zellen in Gen. 0 um und ab Koordinaten X=0; Y=0 umwandeln; wenn 1. Zelle außerhalb der Fensters -> Abbruch
 		private void Koord_Umw(Point3D[] Z0_Koord)
 		{
-			Point MaxKartBer = new Point(int.MaxValue, int.MaxValue);
+			Point MinKartBer = new Point(int.MaxValue, int.MaxValue);
 			int ii = 0;
 			bool XYHinzu = false;
 
@@ -545,13 +545,13 @@ namespace CL3D
 
 				if (Z0_Koord[ii].X != -1 && Z0_Koord[ii].X != -2)
 				{
-					if (MaxKartBer.X > Z0_Koord[ii].X)
+					if (MinKartBer.X > Z0_Koord[ii].X)
 					{
-						MaxKartBer.X = Z0_Koord[ii].X;
+						MinKartBer.X = Z0_Koord[ii].X;
 					}
-					if (MaxKartBer.Y > Z0_Koord[ii].Y)
+					if (MinKartBer.Y > Z0_Koord[ii].Y)
 					{
-						MaxKartBer.Y = Z0_Koord[ii].Y;
+						MinKartBer.Y = Z0_Koord[ii].Y;
 					}
 				}
 				++ii;
@@ -565,8 +565,8 @@ namespace CL3D
 				{
 					// Shifts the shape so its smallest X and Y become 0: cells at (12,4) and
 					// (15,9) become (0,0) and (3,5) before scaling by |ZPGr| into pixels.
-					Z0_Koord[ii].X -= MaxKartBer.X;
-					Z0_Koord[ii].Y -= MaxKartBer.Y;
+					Z0_Koord[ii].X -= MinKartBer.X;
+					Z0_Koord[ii].Y -= MinKartBer.Y;
 
 					// Erweiterung für zeitweises Umwandeln der Grafikmodi
 					if (Z0_Koord[ii].X > CL3DGlobals.FensterGr.X || Z0_Koord[ii].Y > CL3DGlobals.FensterGr.Y)

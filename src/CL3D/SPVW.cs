@@ -273,11 +273,11 @@ namespace CL3D
         //==============================================================================
         private void GrKontr(ref System.Drawing.Point FZGrNeu, ref int MatrVorneVersch, ref int MatrHintenVersch, ref int MatrObenVersch, ref int MatrLinksVersch, ref int MatrUntenVersch, ref int MatrRechtsVersch, System.Drawing.Point FensterGr, System.Drawing.Point FensterGrNeu, System.Drawing.Point BelSpGr)
         {
-            System.Drawing.Point HehdS = new System.Drawing.Point(0, 0);
+            System.Drawing.Point MatrixGrNeu = new System.Drawing.Point(0, 0);
             int Ber = 0;
             int BSp;
             // 'Fokuseinstellungen ... Anfang ===============================================
-            bool JakusQ;
+            bool Ebenen_ausreichend;
             // 'Fokuseinstellungen ... Ende =================================================
 
             MatrVorneVersch = MatrHintenVersch = 0;
@@ -287,16 +287,16 @@ namespace CL3D
 
             // A new matrix gets 16 extra cells per axis, so margins of about 8 can be centred
             // around the visible window.
-            HehdS.X = FensterGr.X + 16;
-            HehdS.Y = FensterGr.Y + 16;
+            MatrixGrNeu.X = FensterGr.X + 16;
+            MatrixGrNeu.Y = FensterGr.Y + 16;
             if (CL3DGlobals.HzGenNull) {
                 FZGrNeu.X = FZGrNeu.Y = 1;
                 // A generation-zero reset always creates a 16-layer matrix, shows layer 8 and puts
                 // the output origin at 9. This matches the 8-cell margin plus the one-cell border.
                 CLife3D_SPVW.MatrixEbenen = 16;
                 CLife3D_SPVW.AusgabeEbene = 8;
-                CLife3D_SPVW.MatrixZeilen = HehdS.Y;
-                CLife3D_SPVW.MatrixSpalten = HehdS.X;
+                CLife3D_SPVW.MatrixZeilen = MatrixGrNeu.Y;
+                CLife3D_SPVW.MatrixSpalten = MatrixGrNeu.X;
                 CL3DGlobals.ZellenAnz = 0;
                 CL3DGlobals.MatrAusgNp.X = CL3DGlobals.MatrAusgNp.Y = 9;
                 return;
@@ -310,7 +310,7 @@ namespace CL3D
                 // height) / 2 - EbZ.
                 if ((CLife3D_SPVW.EbZ + 1 <= CL3DGlobals.MatrAusgNp.Y) || (CLife3D_SPVW.LbZ + 1 >= CL3DGlobals.MatrAusgNp.Y + FensterGr.Y - 1) || (FensterGrNeu.Y != 0)) {
                     Ber = 1;
-                    CLife3D_SPVW.MatrixZeilen = HehdS.Y;
+                    CLife3D_SPVW.MatrixZeilen = MatrixGrNeu.Y;
                     CL3DGlobals.MatrAusgNp.Y = 9;
                     MatrObenVersch = ((CLife3D_SPVW.MatrixZeilen - CLife3D_SPVW.LbZ + CLife3D_SPVW.EbZ) / 2) - CLife3D_SPVW.EbZ;
                 }
@@ -323,7 +323,7 @@ namespace CL3D
                 // A row rebuild (Ber) always forces the columns to be rebuilt too, so the output
                 // origin is reset on both axes together.
                 if ((CLife3D_SPVW.EbS + 1 <= CL3DGlobals.MatrAusgNp.X) || (CLife3D_SPVW.LbS + 1 >= CL3DGlobals.MatrAusgNp.X + FensterGr.X - 1) || (Ber != 0) || (FensterGrNeu.X != 0)) {
-                    CLife3D_SPVW.MatrixSpalten = HehdS.X;
+                    CLife3D_SPVW.MatrixSpalten = MatrixGrNeu.X;
                     CL3DGlobals.MatrAusgNp.X = 9;
                     MatrLinksVersch = ((CLife3D_SPVW.MatrixSpalten - CLife3D_SPVW.LbS + CLife3D_SPVW.EbS) / 2) - CLife3D_SPVW.EbS;
                     if ((FZGrNeu.Y != 0) && (MatrObenVersch == 0))
@@ -334,12 +334,12 @@ namespace CL3D
             //' Ebenenmatrix-Anzahl in der dritten Dimension kontrollieren:
             BSp = ((CLife3D_SPVW.LbE - CLife3D_SPVW.EbE) + 4);
             if ((BSp < CLife3D_SPVW.MatrixEbenen)) {
-                JakusQ = true;
+                Ebenen_ausreichend = true;
                 if ((CLife3D_SPVW.EbE + 1 <= 2) || (CLife3D_SPVW.LbE + 2 >= CLife3D_SPVW.MatrixEbenen))
                     MatrVorneVersch = ((CLife3D_SPVW.MatrixEbenen - CLife3D_SPVW.LbE + CLife3D_SPVW.EbE) / 2) - CLife3D_SPVW.EbE;
             }
             else
-                JakusQ = false;
+                Ebenen_ausreichend = false;
 
             //' Abstaende vom Blockrand bis Seite beruecksichtigen:
             //' obere Seite
@@ -373,7 +373,7 @@ namespace CL3D
                 }
             }
             //' untere Seite
-            if ((!JakusQ)) {
+            if ((!Ebenen_ausreichend)) {
                 if (CLife3D_SPVW.EbE <= 1) {
                     MatrVorneVersch = 8;
                     if ((CLife3D_SPVW.MatrixEbenen - CLife3D_SPVW.LbE) <= 5)
@@ -425,7 +425,7 @@ namespace CL3D
                         CL3DGlobals.MatrAusgNp.X = 3;
                 }
             }
-            if ((!JakusQ)) {
+            if ((!Ebenen_ausreichend)) {
                 BSp = CLife3D_SPVW.EbE;
                 if (BSp > 16)
                     MatrVorneVersch = 8 - BSp;

@@ -1078,11 +1078,11 @@ namespace zenraTra
 				Assembly PrgAss = System.Reflection.Assembly.GetExecutingAssembly(); 
 				
 				// Pointer size in bits shows whether the process runs as 32 or 64 bit.
-				int prgres = IntPtr.Size * 8; 
+				int Bits = IntPtr.Size * 8; 
 				UeberDialog.Ueber_TextBox.Text = BASIS_TEXTE.BasisTexte[BGlobals.User_Language - 1, 1] 
 					+ Environment.NewLine + Environment.NewLine + PrgAss.GetName().ToString() + Environment.NewLine + Environment.NewLine + "CLR " + Environment.Version.ToString()
 					+ Environment.NewLine + Environment.OSVersion.ToString() + Environment.NewLine + ".Net-Platform: "
-					+ prgres.ToString() + " Bit" + Environment.NewLine; 
+					+ Bits.ToString() + " Bit" + Environment.NewLine; 
 				UeberDialog.ShowDialog(); 
 				UeberDialog.Dispose(); 
 				break; 
