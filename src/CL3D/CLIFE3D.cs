@@ -66,7 +66,7 @@ namespace CL3D
                     CL3DGlobals.GenNull = false;
                     // After a memory failure the menu action is triggered as if the user had
                     // clicked it, and the cycle is left before any calculation or drawing runs.
-                    CL3DGlobals.Color3DLIFE.ProgrammMenueOnClick(((System.Windows.Forms.MenuItem)((System.Windows.Forms.MenuItem)BGlobals.BasisHauptMenue.MenuItems[0]).MenuItems[4]), new System.EventArgs());
+                    CL3DGlobals.Color3DLIFE.ProgrammMenueOnClick(BGlobals.BasisHauptMenue.MenuItems[0].MenuItems[4], new System.EventArgs());
                     return;
                 }
                 if ((CL3DGlobals.Zellen_d != HzZellen_d) && (CL3DGlobals.Color3DLIFE.Darstellung_Dialog != null)) {
@@ -75,7 +75,7 @@ namespace CL3D
                 }
 
                 if (CL3DGlobals.Ausgabezwang) {
-                    ((System.Windows.Forms.Control)CL3DGlobals.Color3DLIFE).BackColor = CL3DGlobals.ZellenPal[0];
+                    CL3DGlobals.Color3DLIFE.BackColor = CL3DGlobals.ZellenPal[0];
                     CL3DGlobals.Aktion = 2;
                 }
             }
@@ -101,7 +101,7 @@ namespace CL3D
                 // TickCount is in milliseconds and is divided by 10.
                 if (Eing) {
                     if (CL3DGlobals.Aktion != 3)
-                        Wartezeit = ((int)System.Environment.TickCount - Systemzeit) / 10;
+                        Wartezeit = (System.Environment.TickCount - Systemzeit) / 10;
                 }
                 // Layer output (5 or 11) waits as state 11 until Ebenen_Mindestzeit has passed. A
                 // normal cycle waits as state 10 until Mindestzeit has passed, unless the pause is
@@ -141,7 +141,7 @@ namespace CL3D
                     if (CL3DGlobals.Aktion == 1 || CL3DGlobals.Aktion == 3 || CL3DGlobals.Aktion == 4 || CL3DGlobals.Aktion == 5) {
                         Eing = true;
                         if (CL3DGlobals.Aktion == 1 || CL3DGlobals.Aktion == 5) {
-                            Systemzeit = ((int)System.Environment.TickCount);
+                            Systemzeit = System.Environment.TickCount;
                         }
                     }
                     break;

@@ -810,8 +810,8 @@ namespace CL3D
 			int Blau_Wert = Farbwert.B;
 			float Faktor;
 			const float Konstanter_Anteil_des_Raumes = 1;
-			const float Linearer_Anteil_des_Raumes = (float) 0.1;
-			const float Quadratischer_Anteil_des_Raumes = (float) 0.03;
+			const float Linearer_Anteil_des_Raumes = 0.1f;
+			const float Quadratischer_Anteil_des_Raumes = 0.03f;
 			
 			// Dimming factor = 1 + 0.1f + 0.03f². For example, f = 4 gives 1.88, so a value of 188
 			// becomes 100. The factor is kept at 1 or more so the colour never brightens.

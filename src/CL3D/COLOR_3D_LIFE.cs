@@ -794,8 +794,7 @@ namespace CL3D
         }
         else
         {
-          Int32 Indx = Val;
-          switch (Indx)
+          switch (Val)
           {
             // The run only starts when Zellen_d is a whole number within 0.001; otherwise the run
             // is paused and a message is shown.
@@ -937,8 +936,7 @@ namespace CL3D
         }
         else
         {
-          Int32 Indx = Val;
-          switch (Indx)
+          switch (Val)
           {
             case 6 : if (CL3DGlobals.Zellen_d - (Int32)CL3DGlobals.Zellen_d > 0.001F)
                      {

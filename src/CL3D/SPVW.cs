@@ -182,12 +182,12 @@ namespace CL3D
             if (CL3DGlobals.Dezimaler_Z_d) {
                 if (CL3DGlobals.Grafikmodus == 204)
                     if (CL3DGlobals.ZPGr > 4)
-                        FensterGr.X = (int)(CL3DGlobals.ClHalbe2 / CL3DGlobals.ZPGr);
+                        FensterGr.X = CL3DGlobals.ClHalbe2 / CL3DGlobals.ZPGr;
                     else
                         FensterGr.X = (int)(CL3DGlobals.ClHalbe2 / CL3DGlobals.Zellen_d);
                 else {
                     if (CL3DGlobals.ZPGr > 4)
-                        FensterGr.X = (int)(BGlobals.GDIPlusClientSize.Width / CL3DGlobals.ZPGr);
+                        FensterGr.X = BGlobals.GDIPlusClientSize.Width / CL3DGlobals.ZPGr;
                     else
                         FensterGr.X = (int)(BGlobals.GDIPlusClientSize.Width / CL3DGlobals.Zellen_d);
                     // Rounds up so that a partly visible cell at the right edge still gets a
@@ -196,7 +196,7 @@ namespace CL3D
                         FensterGr.X = FensterGr.X + 1;
                 }
                 if (CL3DGlobals.ZPGr > 4)
-                    FensterGr.Y = (int)(BGlobals.GDIPlusClientSize.Height / CL3DGlobals.ZPGr);
+                    FensterGr.Y = BGlobals.GDIPlusClientSize.Height / CL3DGlobals.ZPGr;
                 else
                     FensterGr.Y = (int)(BGlobals.GDIPlusClientSize.Height / CL3DGlobals.Zellen_d);
                 if ((CL3DGlobals.ZPGr > 0) && ((BGlobals.GDIPlusClientSize.Height % CL3DGlobals.ZPGr) > 0))
@@ -209,13 +209,13 @@ namespace CL3D
                     if (CL3DGlobals.ZPGr < 0)
                         FensterGr.X = CL3DGlobals.ClHalbe2 * -(CL3DGlobals.ZPGr);
                     else
-                        FensterGr.X = (int)(CL3DGlobals.ClHalbe2 / CL3DGlobals.ZPGr);
+                        FensterGr.X = CL3DGlobals.ClHalbe2 / CL3DGlobals.ZPGr;
                 }
                 else {
                     if (CL3DGlobals.ZPGr < 0)
                         FensterGr.X = BGlobals.GDIPlusClientSize.Width * -(CL3DGlobals.ZPGr);
                     else {
-                        FensterGr.X = (int)(BGlobals.GDIPlusClientSize.Width / CL3DGlobals.ZPGr);
+                        FensterGr.X = BGlobals.GDIPlusClientSize.Width / CL3DGlobals.ZPGr;
                         if ((BGlobals.GDIPlusClientSize.Width % CL3DGlobals.ZPGr) > 0)
                             FensterGr.X = FensterGr.X + 1;
                     }
@@ -223,7 +223,7 @@ namespace CL3D
                 if (CL3DGlobals.ZPGr < 0)
                     FensterGr.Y = BGlobals.GDIPlusClientSize.Height * -(CL3DGlobals.ZPGr);
                 else {
-                    FensterGr.Y = (int)(BGlobals.GDIPlusClientSize.Height / CL3DGlobals.ZPGr);
+                    FensterGr.Y = BGlobals.GDIPlusClientSize.Height / CL3DGlobals.ZPGr;
                     if ((BGlobals.GDIPlusClientSize.Height % CL3DGlobals.ZPGr) > 0)
                         FensterGr.Y = FensterGr.Y + 1;
                 }
@@ -343,7 +343,7 @@ namespace CL3D
 
             //' Abstaende vom Blockrand bis Seite beruecksichtigen:
             //' obere Seite
-            if ((!(FZGrNeu.Y != 0))) {
+            if (FZGrNeu.Y == 0) {
                 if (CLife3D_SPVW.EbZ <= 1) {
                     // Structure against the top edge: shift it down by 8. If the bottom is also
                     // within 5, grow the bottom so that about 8 + 2 cells remain there.
@@ -360,7 +360,7 @@ namespace CL3D
                 }
             }
             //' linke Seite
-            if ((!(FZGrNeu.X != 0))) {
+            if (FZGrNeu.X == 0) {
                 if (CLife3D_SPVW.EbS <= 1) {
                     MatrLinksVersch = 8;
                     if ((CLife3D_SPVW.MatrixSpalten - CLife3D_SPVW.LbS) <= 5)
@@ -373,7 +373,7 @@ namespace CL3D
                 }
             }
             //' untere Seite
-            if ((!Ebenen_ausreichend)) {
+            if (!Ebenen_ausreichend) {
                 if (CLife3D_SPVW.EbE <= 1) {
                     MatrVorneVersch = 8;
                     if ((CLife3D_SPVW.MatrixEbenen - CLife3D_SPVW.LbE) <= 5)
@@ -388,7 +388,7 @@ namespace CL3D
 
             //' Wird das Bild bei Blockausdehnung bis Fensterrand bewegt, so Anzahl
             //' von ausssen hinzufuegen, damit Verschiebung nicht mehr noetig:
-            if ((!(FZGrNeu.Y != 0))) {
+            if (FZGrNeu.Y == 0) {
                 BSp = CLife3D_SPVW.EbZ;
                 // A margin over 16 is trimmed back to 8, so that a dying structure does not leave
                 // the matrix oversized. A negative shift removes rows.
@@ -409,7 +409,7 @@ namespace CL3D
                         CL3DGlobals.MatrAusgNp.Y = 3;
                 }
             }
-            if ((!(FZGrNeu.X != 0))) {
+            if (FZGrNeu.X == 0) {
                 BSp = CLife3D_SPVW.EbS;
                 if (BSp > 16)
                     MatrLinksVersch = 8 - BSp;
@@ -425,7 +425,7 @@ namespace CL3D
                         CL3DGlobals.MatrAusgNp.X = 3;
                 }
             }
-            if ((!Ebenen_ausreichend)) {
+            if (!Ebenen_ausreichend) {
                 BSp = CLife3D_SPVW.EbE;
                 if (BSp > 16)
                     MatrVorneVersch = 8 - BSp;

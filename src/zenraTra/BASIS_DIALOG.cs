@@ -338,7 +338,7 @@ namespace zenraTra
             // Uses the owner's caption as title, so Owner must be set here too.
             Diag.Text = this.Owner.Text;
             // IntPtr.Size is 4 in a 32-bit process and 8 in a 64-bit one, giving 32 or 64.
-            int Bits = (int)(IntPtr.Size * 8);
+            int Bits = IntPtr.Size * 8;
 
             // Column 1 of row User_Language - 1 from the shared BASIS_TEXTE table heads the text.
             Diag.Ueber_TextBox.Text = BASIS_TEXTE.BasisTexte[BGlobals.User_Language - 1, 1] + Environment.NewLine
