@@ -1041,7 +1041,7 @@ namespace CL3D
                 // Generationen_Init. Each StringBuilder is cleared and refilled in place rather
                 // than replaced, so holders of the same instance, such as the combo box items, see
                 // the restored text.
-                for (int i = 0; i <= 24; i++)
+                for (int i = 0; i <= CLIFE3D_GLOBALS.MAXRRINDEX; i++)
                 {
                     CL3DGlobals.RRAdr[i].Remove(0, CL3DGlobals.RRAdr[i].Length);
                     CL3DGlobals.RRAdr[i].Insert(0, CL3DGlobals.AbbrRRAdr[i]);
@@ -1356,7 +1356,7 @@ namespace CL3D
 
                     // The texts are copied as strings, because the StringBuilders themselves
                     // change when rules are edited.
-                    for (i = 0; i <= 24; i++)
+                    for (i = 0; i <= CLIFE3D_GLOBALS.MAXRRINDEX; i++)
                     {
                         CL3DGlobals.AbbrRRAdr[i] = CL3DGlobals.RRAdr[i].ToString();
                     }

@@ -97,7 +97,7 @@ namespace CL3D
 				CL3DGlobals.ausgestorben, CL3DGlobals.Generation, Ebene, CL3DGlobals.ZellenAnz, CL3DGlobals.MausZellenPos, CLife3D_AUSGABE.Gestalten_Neu);
 
 			if (Eingabe)
-				CL3DGlobals.Aktion = 4;
+				CL3DGlobals.Aktion = CLIFE_AKTION.GEN_ANWENDUNG;
 			else if (Laufebene >= 0)
 				CL3DGlobals.Aktion = 5;
 			else

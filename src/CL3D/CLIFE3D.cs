@@ -75,7 +75,7 @@ namespace CL3D
                 }
 
                 if (CL3DGlobals.Ausgabezwang) {
-                    CL3DGlobals.Color3DLIFE.BackColor = CL3DGlobals.ZellenPal[0];
+                    CL3DGlobals.Color3DLIFE.BackColor = CL3DGlobals.ZellenPal[(int)CLIFE3D_PALETTE.Farbe_Hg];
                     CL3DGlobals.Aktion = 2;
                 }
             }
@@ -88,12 +88,12 @@ namespace CL3D
                     }
                     else {
                         BGlobals.Pause_Aussetzen = false;
-                        CL3DGlobals.Aktion = 4;
+                        CL3DGlobals.Aktion = CLIFE_AKTION.GEN_ANWENDUNG;
                     }
                 }
                 else {
                     BGlobals.Pause_Aussetzen = false;
-                    CL3DGlobals.Aktion = 4;
+                    CL3DGlobals.Aktion = CLIFE_AKTION.GEN_ANWENDUNG;
                 }
             }
             else {
@@ -138,7 +138,7 @@ namespace CL3D
                     Ausgabe();
                     // Input is allowed again only after output moves on. Restarting the timer on
                     // states 1 and 5 measures the minimum time from the end of drawing.
-                    if (CL3DGlobals.Aktion == 1 || CL3DGlobals.Aktion == 3 || CL3DGlobals.Aktion == 4 || CL3DGlobals.Aktion == 5) {
+                    if (CL3DGlobals.Aktion == 1 || CL3DGlobals.Aktion == 3 || CL3DGlobals.Aktion == CLIFE_AKTION.GEN_ANWENDUNG || CL3DGlobals.Aktion == 5) {
                         Eing = true;
                         if (CL3DGlobals.Aktion == 1 || CL3DGlobals.Aktion == 5) {
                             Systemzeit = System.Environment.TickCount;
@@ -177,7 +177,7 @@ namespace CL3D
 		
             // Clears bits 64 and 32 of Gestalten_Neu when input mode (4) begins with living cells,
             // or ends without an active generation.
-            if ((CL3DGlobals.Aktion == 4 && AktionAlt != 4 && CL3DGlobals.ZellenAnz > 0) || (AktionAlt == 4 && CL3DGlobals.Aktion != 4 && !(CL3DGlobals.AktGen))) {
+            if ((CL3DGlobals.Aktion == CLIFE_AKTION.GEN_ANWENDUNG && AktionAlt != CLIFE_AKTION.GEN_ANWENDUNG && CL3DGlobals.ZellenAnz > 0) || (AktionAlt == CLIFE_AKTION.GEN_ANWENDUNG && CL3DGlobals.Aktion != CLIFE_AKTION.GEN_ANWENDUNG && !(CL3DGlobals.AktGen))) {
                 Gestalten_Neu &= 191;
                 Gestalten_Neu &= 223;
             }

@@ -783,17 +783,14 @@ namespace CL3D
 
 			Gen0_RRLeben = 12;
 			Gen0_RRNeue = 8;
-			// Reuses the constant value 100; changing GEN_0_KOORDMAX also changes this default.
-			Mindestzeit = AbbrMindestzeit = GEN_0_KOORDMAX;
+			Mindestzeit = AbbrMindestzeit = 100;
 			Schrittweite = AbbrSchrittweite = 1;
 			Ebenen_Darstellung = AbbrEbenen_Darst = 1;
 			nur_Konturen = Abbrnur_Konturen = false;
 			Ebenen_Mindestzeit = AbbrEbenen_MZ = 5;
 			Ebenen_Schrittweite = AbbrEbenen_SW = 1;
-			// Takes the value 30 from ZELLEN_D_MAX, and Gen_Ende below takes the value 300 from
-			// IDH_GRUNDFARBENDIALOG; changing those constants shifts these defaults.
-			Gen_Wechsel = ZELLEN_D_MAX;
-			Gen_Ende = IDH_GRUNDFARBENDIALOG;
+			Gen_Wechsel = 30;
+			Gen_Ende = 300;
 			Schrw_Leben = 2;
 			Schrw_Neue = 2;
 			Schrw_Zufall = true;
@@ -833,7 +830,7 @@ namespace CL3D
 			Farbfeldindex = 1;
 			FensterGr.X = FensterGr.Y = 0;       // unbelegt, da Eigenschaft des Grafikdesktops
 			MatrAusgNp.X = MatrAusgNp.Y = 3;
-			Aktion = 4;
+			Aktion = CLIFE_AKTION.GEN_ANWENDUNG;
 
 			// Only the first entry is set to -1 in all three coordinates; the other entries stay
 			// at 0.

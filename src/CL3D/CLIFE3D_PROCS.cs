@@ -422,7 +422,7 @@ namespace CL3D
 							break;
 					}
 				}
-				else if( konstant && Aktion != 4)     // konstant
+				else if( konstant && Aktion != CLIFE_AKTION.GEN_ANWENDUNG)     // konstant
 				{
 					switch (BGlobals.User_Language)
 					{
@@ -449,7 +449,7 @@ namespace CL3D
 							break;
 					}
 				}
-				else if( alternierend && Aktion != 4)   // alternierend
+				else if( alternierend && Aktion != CLIFE_AKTION.GEN_ANWENDUNG)   // alternierend
 				{
 					switch (BGlobals.User_Language)
 					{
@@ -588,13 +588,13 @@ namespace CL3D
 			Point ClientMausPos = Point.Empty, CursorPos = Point.Empty;
 			try
 			{
-				if (CL3DGlobals.Aktion == 4 && BGlobals.Pause==false)
+				if (CL3DGlobals.Aktion == CLIFE_AKTION.GEN_ANWENDUNG && BGlobals.Pause==false)
 				{
 					ClientMausPos.X = mea.X;
 					ClientMausPos.Y = mea.Y;
 					// In graphics mode 204 the view is split into two halves, so X in the right
 					// half is shifted back onto the left half's cell grid.
-					if (CL3DGlobals.Grafikmodus == 204 && ClientMausPos.X >= CL3DGlobals.ClHalbe2)
+					if (CL3DGlobals.Grafikmodus == CLIFE3D_GLOBALS.IDD_BEIDE_MODI && ClientMausPos.X >= CL3DGlobals.ClHalbe2)
 						ClientMausPos.X -= CL3DGlobals.ClHalbe2;
 					if (ClientMausPos.X < 0) ClientMausPos.X = 0;
 					if (ClientMausPos.Y < 0) ClientMausPos.Y = 0;
@@ -639,7 +639,7 @@ namespace CL3D
 		
 		public void LMausTaste(MouseEventArgs mea)
 		{
-			if (CL3DGlobals.Aktion == 4 && BGlobals.Pause==false)
+			if (CL3DGlobals.Aktion == CLIFE_AKTION.GEN_ANWENDUNG && BGlobals.Pause==false)
 			{
 				CL3DGlobals.CursorPos.X = mea.X;
 				CL3DGlobals.CursorPos.Y = mea.Y;
@@ -664,7 +664,7 @@ namespace CL3D
 				if (Raumgrafik == 0 || CL3DGlobals.Ebenen_Darstellung < 4 || BGlobals.BitmapGrafik == null || CL3DGlobals.AktGen || CL3DGlobals.GenNull)
 				{
 					Raumgrafik_3D = false;
-					BPrj.BackColor=CL3DGlobals.ZellenPal[0];
+					BPrj.BackColor=CL3DGlobals.ZellenPal[(int)CLIFE3D_PALETTE.Farbe_Hg];
 					if(BGlobals.BitmapGrafik!=null)
 						BGlobals.BitmapGrafik.Clear(BPrj.BackColor);
 					return;
@@ -683,7 +683,7 @@ namespace CL3D
 					RaumbodenRect.Y = BGlobals.GDIPlusClientSize.Height - RaumbodenRect.Height;
 				}
 
-				Hintergrund(RaumbodenRect, Math.Max(Raumfaktor.X, Raumfaktor.Y), Raumgrafik, CL3DGlobals.ZellenPal[0], ref HatchStyle);
+				Hintergrund(RaumbodenRect, Math.Max(Raumfaktor.X, Raumfaktor.Y), Raumgrafik, CL3DGlobals.ZellenPal[(int)CLIFE3D_PALETTE.Farbe_Hg], ref HatchStyle);
 			}
 			catch (Exception Ausnahme)
 			{
@@ -1036,7 +1036,7 @@ namespace CL3D
 				RRAdr[Index].Remove(0, RRAdr[Index].Length);
 				RRAdr[Index].Insert(0,RRRegelstr.ToString());
 				Index++;
-			} while (Index <= 24);
+			} while (Index <= CLIFE3D_GLOBALS.MAXRRINDEX);
 
 			if(RR_Gefunden == false)
 				System.Windows.Forms.MessageBox.Show(CLIFE3D_TEXTE.MessageBoxTexte2[BGlobals.User_Language-1,2],CLIFE3D_TEXTE.ProjektTexte[BGlobals.User_Language-1,0],MessageBoxButtons.OK,MessageBoxIcon.Information);
@@ -1225,7 +1225,7 @@ namespace CL3D
 							RR_altdateiOK = false;
 
 						RR_Index++;
-					} while (RR_Index <= 24 && RRDateiFehler==false);
+					} while (RR_Index <= CLIFE3D_GLOBALS.MAXRRINDEX && RRDateiFehler==false);
 				}
 				if (RRDateiFehler)
 					System.Windows.Forms.MessageBox.Show(CLIFE3D_TEXTE.MessageBoxTexte2[BGlobals.User_Language-1,1],CLIFE3D_TEXTE.ProjektTexte[BGlobals.User_Language-1,0],MessageBoxButtons.OK,MessageBoxIcon.Information);
@@ -1382,7 +1382,7 @@ namespace CL3D
 								// Schrw_Neue-1, so the two values act as a 1-based range of rule
 								// numbers. Results outside 0..24 fall back to 0.
 								CL3DGlobals.RRIndex = BGlobals.rand.Next(CL3DGlobals.Schrw_Neue - CL3DGlobals.Schrw_Leben + 1) + CL3DGlobals.Schrw_Leben - 1;
-								if (CL3DGlobals.RRIndex < 0 || CL3DGlobals.RRIndex > 24) CL3DGlobals.RRIndex = 0;
+								if (CL3DGlobals.RRIndex < 0 || CL3DGlobals.RRIndex > CLIFE3D_GLOBALS.MAXRRINDEX) CL3DGlobals.RRIndex = 0;
 							}
 							else CL3DGlobals.RRIndex = 0;
 							RRLesen(StrData1, CL3DGlobals.RRIndex, CL3DGlobals.RRAdr,ref CL3DGlobals.RRLeben,ref CL3DGlobals.RRNeue);

@@ -91,7 +91,7 @@ namespace CL3D
 
 					// In mode 204 the right half starts at ClHalbe2, so the X offset is removed to
 					// map both halves onto the same grid column.
-					if (CL3DGlobals.Grafikmodus == 204 && Zellenpgr.X >= CL3DGlobals.ClHalbe2)
+					if (CL3DGlobals.Grafikmodus == CLIFE3D_GLOBALS.IDD_BEIDE_MODI && Zellenpgr.X >= CL3DGlobals.ClHalbe2)
 					{	// AXO-Grafik -> Achsenkreuz
 						Zellenpgr.X -= CL3DGlobals.ClHalbe2;
 						Zellenkoord.X -= CL3DGlobals.ClHalbe2;
@@ -139,7 +139,7 @@ namespace CL3D
 			CLife3D_EINGABE.Raumgrafik_3D = false;
 
 			//evtl. Achsenkreuz zeichnen
-			if (CL3DGlobals.Grafikmodus == 204)
+			if (CL3DGlobals.Grafikmodus == CLIFE3D_GLOBALS.IDD_BEIDE_MODI)
 			{
 				using (Pen Punktstift = new Pen(CL3DGlobals.ZellenPal[1 + (int)CLIFE3D_PALETTE.Farbe_Ach]))
 				{

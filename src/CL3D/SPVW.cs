@@ -180,7 +180,7 @@ namespace CL3D
         private void FensterGroesse(ref System.Drawing.Point FensterGr, ref System.Drawing.Point BelSpGr)
         {
             if (CL3DGlobals.Dezimaler_Z_d) {
-                if (CL3DGlobals.Grafikmodus == 204)
+                if (CL3DGlobals.Grafikmodus == CLIFE3D_GLOBALS.IDD_BEIDE_MODI)
                     if (CL3DGlobals.ZPGr > 4)
                         FensterGr.X = CL3DGlobals.ClHalbe2 / CL3DGlobals.ZPGr;
                     else
@@ -203,7 +203,7 @@ namespace CL3D
                     FensterGr.Y = FensterGr.Y + 1;
             }
             else {
-                if (CL3DGlobals.Grafikmodus == 204) {
+                if (CL3DGlobals.Grafikmodus == CLIFE3D_GLOBALS.IDD_BEIDE_MODI) {
                     // A negative ZPGr means several cells per pixel, so the window size is
                     // multiplied instead of divided.
                     if (CL3DGlobals.ZPGr < 0)
