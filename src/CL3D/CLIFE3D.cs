@@ -158,7 +158,7 @@ namespace CL3D
                 // Entries 3, 19, 35 and on to 243 are the base colour of each 16-shade block. Each
                 // channel is increased by its byte of Grundfarbenzuwachs and wraps mod 256 through
                 // the masks; alpha is kept.
-                for (I = 3; I < 259; I += 16) {
+                for (I = 3; I < CLIFE3D_GLOBALS.ZELLENFARBEN; I += 16) {
                     Rot = (int)(((uint)CL3DGlobals.Grundfarbenzuwachs >> 16) & 255);
                     Grun = (int)(((uint)CL3DGlobals.Grundfarbenzuwachs >> 8) & 255);
                     Blau = (int)(((uint)CL3DGlobals.Grundfarbenzuwachs) & 255);

@@ -170,7 +170,7 @@ namespace CL3D
 					CL3DGlobals.ZPal_Palettenordner = new Color[Paletten_Anz][];
 					for (PalIndex = 0; PalIndex < Paletten_Anz; PalIndex++) 
 					{
-						CL3DGlobals.ZPal_Palettenordner[PalIndex] = new Color[259];
+						CL3DGlobals.ZPal_Palettenordner[PalIndex] = new Color[CLIFE3D_GLOBALS.ZELLENFARBEN];
 					}
 					for (FormIndex = 0; FormIndex < Paletten_Anz; FormIndex++) 
 					{
@@ -201,7 +201,7 @@ namespace CL3D
 							else
 								PalIndex+=1;
 							FormatPal++;
-						} while (PalIndex<259 && Pal_Gueltig!=false);
+						} while (PalIndex<CLIFE3D_GLOBALS.ZELLENFARBEN && Pal_Gueltig!=false);
 						if (!Pal_Gueltig)
 							System.Windows.Forms.MessageBox.Show(CLIFE3D_TEXTE.MessageBoxTexte[BGlobals.User_Language-1,7],CLIFE3D_TEXTE.ProjektTexte[BGlobals.User_Language-1,0],MessageBoxButtons.OK,MessageBoxIcon.Information);
 					}
@@ -1587,7 +1587,7 @@ namespace CL3D
 					else 
 						PalIndex++;
 					PalFormIndex++;
-				} while (PalIndex<259 && PalDateiFehler==false);
+				} while (PalIndex<CLIFE3D_GLOBALS.ZELLENFARBEN && PalDateiFehler==false);
 				
 				if (PalDateiFehler)
 					System.Windows.Forms.MessageBox.Show(CLIFE3D_TEXTE.MessageBoxTexte[BGlobals.User_Language-1,6],CLIFE3D_TEXTE.ProjektTexte[BGlobals.User_Language-1,0],MessageBoxButtons.OK,MessageBoxIcon.Information);

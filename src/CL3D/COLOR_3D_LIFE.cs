@@ -194,9 +194,9 @@ namespace CL3D
                    this.CL3DGlobals.Farbschrw_rot = Daten_R.ReadInt32();
                    this.CL3DGlobals.Farbschrw_gruen = Daten_R.ReadInt32();
                    this.CL3DGlobals.Farbschrw_blau = Daten_R.ReadInt32();
-                   // Reads exactly 259 colours as ARGB integers; this count must match the write
-                   // loop, or every later field shifts.
-                   for (j=0; j<259; j++)
+                   // Reads exactly ZELLENFARBEN (259) colours as ARGB integers; this count must match
+                   // the write loop, or every later field shifts.
+                   for (j=0; j<CLIFE3D_GLOBALS.ZELLENFARBEN; j++)
                    {
                      CL3DGlobals.ZPalAnwender[j] = Color.FromArgb (Daten_R.ReadInt32());
                    }
@@ -294,7 +294,7 @@ namespace CL3D
                    Daten_W.Write (this.CL3DGlobals.Farbschrw_rot);
                    Daten_W.Write (this.CL3DGlobals.Farbschrw_gruen);
                    Daten_W.Write (this.CL3DGlobals.Farbschrw_blau);
-                   for (l=0; l<259; l++)
+                   for (l=0; l<CLIFE3D_GLOBALS.ZELLENFARBEN; l++)
                    {
                      Daten_W.Write (CL3DGlobals.ZPalAnwender[l].ToArgb());
                    }
