@@ -942,10 +942,10 @@ namespace CL3D
 					CL3DGlobals.ZPGr = BGlobals.GDIPlusClientSize.Height/24;
 				// The default cell size is 4/5 of the pixel step, clamped to 8..30.
 				CL3DGlobals.Z_dDef = 4*CL3DGlobals.ZPGr/5; 
-				if(CL3DGlobals.Z_dDef > 30)
-					CL3DGlobals.Z_dDef = 30;
-				if(CL3DGlobals.Z_dDef<8)
-					CL3DGlobals.Z_dDef = 8;
+				if(CL3DGlobals.Z_dDef > CLIFE3D_GLOBALS.ZELLEN_D_MAX)
+					CL3DGlobals.Z_dDef = CLIFE3D_GLOBALS.ZELLEN_D_MAX;
+				if(CL3DGlobals.Z_dDef<CLIFE3D_GLOBALS.ZELLEN_D_MIN)
+					CL3DGlobals.Z_dDef = CLIFE3D_GLOBALS.ZELLEN_D_MIN;
 				if((CL3DGlobals.Color3DLIFE.CLife3D.Gestalten_Neu & 16)!=0 && CL3DGlobals.ZPGrvar && CL3DGlobals.Zellen_d > 1)
 					CL3DGlobals.Zellen_d = 1;
 				else if((CL3DGlobals.Color3DLIFE.CLife3D.Gestalten_Neu & 16)==0)
@@ -959,12 +959,12 @@ namespace CL3D
 				{ 
 					if(CL3DGlobals.Dezimaler_Z_d)
 					{ 
-						if(++CL3DGlobals.Z_d_Dezi_Index >= 67)
+						if(++CL3DGlobals.Z_d_Dezi_Index >= CLIFE3D_GLOBALS.Z_D_ANZ_DEZI)
 							CL3DGlobals.Z_d_Dezi_Index = 66;
 					}
 					else
 					{ 
-						if(++CL3DGlobals.Z_d_Einf_Index >= 40)
+						if(++CL3DGlobals.Z_d_Einf_Index >= CLIFE3D_GLOBALS.Z_D_ANZ_EINF)
 							CL3DGlobals.Z_d_Einf_Index = 39;
 					}
 				}
