@@ -752,10 +752,7 @@ namespace CL3D
 		/// </summary>
 		public string[] AbbrRRAdr = new string[MAXRRINDEX + 1];
 		public Color[] AbbrGesamtZPalAnwender = new Color[ZELLENFARBEN];
-		/// <summary>
-		/// Holds 100 entries, the same number as GEN_0_KOORDMAX; the two must be changed together.
-		/// </summary>
-		public Point3D[] Gen_0_Koord = new Point3D[100];
+		public Point3D[] Gen_0_Koord = new Point3D[GEN_0_KOORDMAX];
 
 		#endregion
 

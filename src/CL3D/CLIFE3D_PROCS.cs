@@ -1487,7 +1487,7 @@ namespace CL3D
 						WritePPString(section, key, Gen_Wertstr, CL3DGlobals.Gen_Dateiname.ToString());
 					}
 					Index += 1;
-				} while (CL3DGlobals.Gen_0_Koord[Index - 1].X != -1 && Index < 100);
+				} while (CL3DGlobals.Gen_0_Koord[Index - 1].X != -1 && Index < CLIFE3D_GLOBALS.GEN_0_KOORDMAX);
 				
 				if (GenDateiFehler)
 					System.Windows.Forms.MessageBox.Show(CLIFE3D_TEXTE.MessageBoxTexte2[BGlobals.User_Language-1,1],CLIFE3D_TEXTE.ProjektTexte[BGlobals.User_Language-1,0],MessageBoxButtons.OK,MessageBoxIcon.Information);

@@ -175,7 +175,7 @@ namespace CL3D
                        this.CL3DGlobals.Gen_0_Koord[k].Z = Daten_R.ReadInt32();
                        k++;
                      }
-                     while ((this.CL3DGlobals.Gen_0_Koord[k-1].X != -1) && (k < 100));
+                     while ((this.CL3DGlobals.Gen_0_Koord[k-1].X != -1) && (k < CLIFE3D_GLOBALS.GEN_0_KOORDMAX));
 
                      // Marks the loaded start shape as new for the next run.
                      this.CLife3D.Gestalten_Neu = 0xff;
@@ -278,7 +278,7 @@ namespace CL3D
                        Daten_W.Write (this.CL3DGlobals.Gen_0_Koord[k].Z);
                        k++;
                      }
-                     while ((this.CL3DGlobals.Gen_0_Koord[k-1].X != -1) && (k < 100));
+                     while ((this.CL3DGlobals.Gen_0_Koord[k-1].X != -1) && (k < CLIFE3D_GLOBALS.GEN_0_KOORDMAX));
                    }
 
                    //Farben

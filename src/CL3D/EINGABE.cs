@@ -15,7 +15,7 @@ namespace CL3D
 
 		private bool Hzausgest;
 
-		private Point3D[] Z0_Koord = new Point3D[100];			//für Gen0-Daten
+		private Point3D[] Z0_Koord = new Point3D[CLIFE3D_GLOBALS.GEN_0_KOORDMAX];			//für Gen0-Daten
 
 		public EINGABE(zenraTra.BASIS_GLOBALS BasisGlobals, CLIFE3D_GLOBALS CLife3DGlobals) : base(BasisGlobals, CLife3DGlobals)
 		{
@@ -443,7 +443,7 @@ namespace CL3D
 				// The index test comes after the element read, so the read happens before the
 				// bound is checked; the list relies on a -1 terminator inside the first 100
 				// entries.
-				while (CL3DGlobals.Gen_0_Koord[iii].X != -1 && iii < 100)
+				while (CL3DGlobals.Gen_0_Koord[iii].X != -1 && iii < CLIFE3D_GLOBALS.GEN_0_KOORDMAX)
 				{
 					if (KoordGen0.X == CL3DGlobals.Gen_0_Koord[iii].X
 						&& KoordGen0.Y == CL3DGlobals.Gen_0_Koord[iii].Y
@@ -505,7 +505,7 @@ namespace CL3D
 				int ii = 0;
 				// Each stored cell is toggled through MatrixKorrektur; -2 entries are skipped.
 				// Clearing NeueMatrix afterwards makes this load run once per shape.
-				while (Z0_Koord[ii].X != -1 && ii < 100)
+				while (Z0_Koord[ii].X != -1 && ii < CLIFE3D_GLOBALS.GEN_0_KOORDMAX)
 				{
 					if (Z0_Koord[ii].X != -2)
 					{	//Zeile mit -2 entfällt am Ende wegen "ausgestorben" = true
@@ -555,11 +555,11 @@ namespace CL3D
 					}
 				}
 				++ii;
-			} while (CL3DGlobals.Gen_0_Koord[ii - 1].X != -1 && ii < 100);
+			} while (CL3DGlobals.Gen_0_Koord[ii - 1].X != -1 && ii < CLIFE3D_GLOBALS.GEN_0_KOORDMAX);
 			#endregion Matrix in Z0_Koord zwischenspeichern und MinKartBer feststellen
 
 			ii = 0;
-			while (Z0_Koord[ii].X != -1 && ii < 100)
+			while (Z0_Koord[ii].X != -1 && ii < CLIFE3D_GLOBALS.GEN_0_KOORDMAX)
 			{
 				if (Z0_Koord[ii].X != -2)
 				{
