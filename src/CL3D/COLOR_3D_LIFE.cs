@@ -578,12 +578,12 @@ namespace CL3D
 
       // Saves the view origin before the key is handled; a change is detected after the switch and
       // forces a redraw.
-      Point FZGrNeu = this.CL3DGlobals.MatrAusgNp;
-      // These points are used as ranges, not coordinates. MatrAusgN_Min holds the Y range, from 3
-      // to MatrixZeilen - FensterGr.Y - 2, and MatrAusgN_Max holds the X range, from 3 to
-      // MatrixSpalten - FensterGr.X - 2. The clamps below read them that way.
-      Point MatrAusgN_Min = new Point (3, this.CLife3D.MatrixZeilen - this.CL3DGlobals.FensterGr.Y - 2);
-      Point MatrAusgN_Max = new Point (3, this.CLife3D.MatrixSpalten - this.CL3DGlobals.FensterGr.X - 2);
+      Point MatrAusgNpAlt = this.CL3DGlobals.MatrAusgNp;
+      // These points are used as ranges, not coordinates, from X to Y: Zeilenbereich for the
+      // view origin's Y, from 3 to MatrixZeilen - FensterGr.Y - 2, and Spaltenbereich for its X,
+      // from 3 to MatrixSpalten - FensterGr.X - 2.
+      Point Zeilenbereich = new Point (3, this.CLife3D.MatrixZeilen - this.CL3DGlobals.FensterGr.Y - 2);
+      Point Spaltenbereich = new Point (3, this.CLife3D.MatrixSpalten - this.CL3DGlobals.FensterGr.X - 2);
       Int32 ZPGr;
 
       // A negative cell size moves the mouse in steps of 1 pixel.
@@ -594,36 +594,35 @@ namespace CL3D
         case Keys.Pause  : BGlobals.Pause = true;
                            break;
 
-        case Keys.Home   : if (CLife3D.FZGrNeu.X == 0)  CL3DGlobals.MatrAusgNp.X = MatrAusgN_Max.X;
-                           if (CLife3D.FZGrNeu.Y == 0)  CL3DGlobals.MatrAusgNp.Y = MatrAusgN_Min.X;
+        case Keys.Home   : if (CLife3D.FZGrNeu.X == 0)  CL3DGlobals.MatrAusgNp.X = Spaltenbereich.X;
+                           if (CLife3D.FZGrNeu.Y == 0)  CL3DGlobals.MatrAusgNp.Y = Zeilenbereich.X;
                            break;
-        case Keys.End    : if (CLife3D.FZGrNeu.X == 0)  CL3DGlobals.MatrAusgNp.X = MatrAusgN_Max.Y;
-                           if (CLife3D.FZGrNeu.Y == 0)  CL3DGlobals.MatrAusgNp.Y = MatrAusgN_Min.Y;
+        case Keys.End    : if (CLife3D.FZGrNeu.X == 0)  CL3DGlobals.MatrAusgNp.X = Spaltenbereich.Y;
+                           if (CLife3D.FZGrNeu.Y == 0)  CL3DGlobals.MatrAusgNp.Y = Zeilenbereich.Y;
                            break;
 
-        case Keys.Next   : if (CLife3D.FZGrNeu.Y == 0)  CL3DGlobals.MatrAusgNp.Y = Math.Min (MatrAusgN_Min.Y, CL3DGlobals.MatrAusgNp.Y + 10);
+        case Keys.Next   : if (CLife3D.FZGrNeu.Y == 0)  CL3DGlobals.MatrAusgNp.Y = Math.Min (Zeilenbereich.Y, CL3DGlobals.MatrAusgNp.Y + 10);
                            break;
-        case Keys.Prior  : if (CLife3D.FZGrNeu.Y == 0)  CL3DGlobals.MatrAusgNp.Y = Math.Max (MatrAusgN_Min.X, CL3DGlobals.MatrAusgNp.Y - 10);
+        case Keys.Prior  : if (CLife3D.FZGrNeu.Y == 0)  CL3DGlobals.MatrAusgNp.Y = Math.Max (Zeilenbereich.X, CL3DGlobals.MatrAusgNp.Y - 10);
                            break;
 
         case Keys.Right  :
         case Keys.NumPad6: if (CLife3D.FZGrNeu.X == 0)
                            {
-                             CL3DGlobals.MatrAusgNp.X = Math.Min (MatrAusgN_Max.Y, CL3DGlobals.MatrAusgNp.X + 1);
+                             CL3DGlobals.MatrAusgNp.X = Math.Min (Spaltenbereich.Y, CL3DGlobals.MatrAusgNp.X + 1);
                            }
                            else
                            {
                              BGlobals.Pause = true;
                              CL3DGlobals.GenNull = CL3DGlobals.HzGenNull = false;
                              CL3DGlobals.AktGen = CL3DGlobals.Ende   = false;
-                             Size ClientGr = new Size();
-                             ClientGr = BGlobals.FormPanel.ClientSize;
+                             Size ClientGr = BGlobals.FormPanel.ClientSize;
                              ContextMenu.Show (BGlobals.FormPanel, new Point (ClientGr.Width/2-30, ClientGr.Height/2-30));
                            }
                            break;
 
         case Keys.Left   :
-        case Keys.NumPad4: if (CLife3D.FZGrNeu.X == 0)  CL3DGlobals.MatrAusgNp.X = Math.Max (MatrAusgN_Max.X, CL3DGlobals.MatrAusgNp.X - 1);
+        case Keys.NumPad4: if (CLife3D.FZGrNeu.X == 0)  CL3DGlobals.MatrAusgNp.X = Math.Max (Spaltenbereich.X, CL3DGlobals.MatrAusgNp.X - 1);
                            else                        MausPos.X -= ZPGr;
                            break;
 
@@ -637,7 +636,7 @@ namespace CL3D
                              CL3DGlobals.Color3DLIFE.CLife3D.AusgabeEbene = Math.Max (CL3DGlobals.Color3DLIFE.CLife3D.AusgabeEbene, 3);
                              CL3DGlobals.Ausgabezwang = true;
                            }
-                           else if (CLife3D.FZGrNeu.Y == 0)  CL3DGlobals.MatrAusgNp.Y = Math.Min (MatrAusgN_Min.Y, CL3DGlobals.MatrAusgNp.Y + 1);
+                           else if (CLife3D.FZGrNeu.Y == 0)  CL3DGlobals.MatrAusgNp.Y = Math.Min (Zeilenbereich.Y, CL3DGlobals.MatrAusgNp.Y + 1);
                            else
                              MausPos.Y += ZPGr;
                            break;
@@ -649,7 +648,7 @@ namespace CL3D
                              CL3DGlobals.Color3DLIFE.CLife3D.AusgabeEbene = Math.Min (CL3DGlobals.Color3DLIFE.CLife3D.AusgabeEbene, CL3DGlobals.Color3DLIFE.CLife3D.MatrixEbenen-2);
                              CL3DGlobals.Ausgabezwang = true;
                            }
-                           else if (CLife3D.FZGrNeu.Y == 0)  CL3DGlobals.MatrAusgNp.Y = Math.Max (MatrAusgN_Min.X, CL3DGlobals.MatrAusgNp.Y - 1);
+                           else if (CLife3D.FZGrNeu.Y == 0)  CL3DGlobals.MatrAusgNp.Y = Math.Max (Zeilenbereich.X, CL3DGlobals.MatrAusgNp.Y - 1);
                            else                        MausPos.Y -= ZPGr;
                            break;
 
@@ -701,12 +700,12 @@ namespace CL3D
                      }
 
       // Final clamps keep the view origin inside the ranges above, whichever key moved it.
-      if      (CL3DGlobals.MatrAusgNp.Y < MatrAusgN_Min.X)    CL3DGlobals.MatrAusgNp.Y = MatrAusgN_Min.X;
-      if      (CL3DGlobals.MatrAusgNp.Y > MatrAusgN_Min.Y)    CL3DGlobals.MatrAusgNp.Y = MatrAusgN_Min.Y;
-      if      (CL3DGlobals.MatrAusgNp.X < MatrAusgN_Max.X)    CL3DGlobals.MatrAusgNp.X = MatrAusgN_Max.X;
-      if      (CL3DGlobals.MatrAusgNp.X > MatrAusgN_Max.Y)    CL3DGlobals.MatrAusgNp.X = MatrAusgN_Max.Y;
+      if      (CL3DGlobals.MatrAusgNp.Y < Zeilenbereich.X)     CL3DGlobals.MatrAusgNp.Y = Zeilenbereich.X;
+      if      (CL3DGlobals.MatrAusgNp.Y > Zeilenbereich.Y)     CL3DGlobals.MatrAusgNp.Y = Zeilenbereich.Y;
+      if      (CL3DGlobals.MatrAusgNp.X < Spaltenbereich.X)    CL3DGlobals.MatrAusgNp.X = Spaltenbereich.X;
+      if      (CL3DGlobals.MatrAusgNp.X > Spaltenbereich.Y)    CL3DGlobals.MatrAusgNp.X = Spaltenbereich.Y;
 
-      if (CL3DGlobals.MatrAusgNp.X != FZGrNeu.X || CL3DGlobals.MatrAusgNp.Y != FZGrNeu.Y)
+      if (CL3DGlobals.MatrAusgNp.X != MatrAusgNpAlt.X || CL3DGlobals.MatrAusgNp.Y != MatrAusgNpAlt.Y)
       {
         CL3DGlobals.Ausgabezwang = true;
       }

@@ -815,8 +815,7 @@ namespace zenraTra
 			if (kea.KeyCode == Keys.Enter) 
 			{ 
 				BGlobals.Pause = true; 
-				Size cs = new Size(); 
-				cs = BGlobals.FormPanel.ClientSize; 
+				Size cs = BGlobals.FormPanel.ClientSize; 
 				// Enter pauses and opens the context menu near the panel centre. The menu is
 				// offset 30 pixels up and left.
 				this.ContextMenu.Show(BGlobals.FormPanel, new Point(cs.Width / 2 - 30, cs.Height / 2 - 30)); 
