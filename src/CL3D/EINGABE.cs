@@ -26,7 +26,6 @@ namespace CL3D
 		public void Eingabe()
 		{
 			Point Zellenpgr = Point.Empty;
-			Zellenpgr.X = Zellenpgr.Y = 0;
 
 			Point3D Zellenkoord;
 			Zellenkoord.X = Zellenkoord.Y = 0;
@@ -46,7 +45,7 @@ namespace CL3D
 					System.Windows.Forms.MessageBox.Show(CLIFE3D_TEXTE.MessageBoxTexte[BGlobals.User_Language-1, 1], CLIFE3D_TEXTE.ProjektTexte[BGlobals.User_Language-1, 0], MessageBoxButtons.OK, MessageBoxIcon.Information);
 
 				CL3DGlobals.Color3DLIFE.ProgrammMenueOnClick(
-					((System.Windows.Forms.Menu)((System.Windows.Forms.Menu)BGlobals.BasisHauptMenue).MenuItems[0]).MenuItems[0],
+					BGlobals.BasisHauptMenue.MenuItems[0].MenuItems[0],
 					EventArgs.Empty);
 				return;
 			}
@@ -158,7 +157,7 @@ namespace CL3D
 				{
 					CL3DGlobals.GenNull = false;
 					CL3DGlobals.Color3DLIFE.ProgrammMenueOnClick(
-						((System.Windows.Forms.Menu)((System.Windows.Forms.Menu)BGlobals.BasisHauptMenue).MenuItems[0]).MenuItems[4],
+						BGlobals.BasisHauptMenue.MenuItems[0].MenuItems[4],
 						EventArgs.Empty);
 				}
 #pragma warning disable CA1303 // text not localized
